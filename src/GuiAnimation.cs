@@ -1,0 +1,16 @@
+/*
+ * An empty component with no behaviour of its own.
+ */
+using UnityEngine;
+
+public class GuiAnimation : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

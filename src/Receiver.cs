@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Receiver : MonoBehaviour {
+	
+	public Receiver(){
+
+	}
+	public void Test(string str){
+	}
+}

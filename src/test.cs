@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class test : MonoBehaviour {
+
+	public string stringToEdit = "Hello World";
+	void Start ()
+	{
+		PlayerPrefs.SetString("Player Name", stringToEdit);
+		print(PlayerPrefs.GetString("Player Name"));
+	}
+}
