@@ -60,6 +60,7 @@ public class DataHandler : MonoBehaviour {
 			GuiEventManager.instance.player.playerCareerStatus.receivedCoin 			= int.Parse(UpdateDataInDevice("receivedCoin",GuiEventManager.instance.player.playerCareerStatus.receivedCoin+string.Empty,true));
 			GuiEventManager.instance.player.playerCareerStatus.xpPercentage 			= int.Parse(UpdateDataInDevice("xpPercentage",GuiEventManager.instance.player.playerCareerStatus.xpPercentage+string.Empty,true));	
 			guiManager.NumberofCoins 			= int.Parse(UpdateDataInDevice("NumberOfCoins", string.Empty, true));
+			GuiEventManager.instance.player.playerCareerStatus.totalcoin = guiManager.NumberofCoins;
 			guiManager.extraCoins 				= int.Parse(UpdateDataInDevice("ExtraCoins", string.Empty, true));
 			guiManager.totalcoinsinEachGame		= int.Parse(UpdateDataInDevice("totalcoinsinEachGame", guiManager.totalcoinsinEachGame+string.Empty, true));
 			

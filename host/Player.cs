@@ -1,0 +1,112 @@
+// Plays Unity's part: starts the game, feeds typed commands in as input, runs frames and prints the screen as text.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+public static class GameHost
+{
+	/// <summary>Starts a run: a fresh engine, the scenes registered, scene 0 loaded.</summary>
+	public static void Start()
+	{
+		Engine.Reset();
+		Scenes.Register();
+		Application.LoadLevel(0);
+	}
+
+	/// <summary>Runs the commands one a line; returns false once the game has quit.</summary>
+	public static bool Run(TextReader commands)
+	{
+		string line;
+		while ((line = commands.ReadLine()) != null)
+			if (!Command(line)) return false;
+		return !Engine.QuitRequested;
+	}
+
+	public static bool Command(string line)
+	{
+		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#")) return !Engine.QuitRequested;
+		switch (w[0])
+		{
+			case "wait": Engine.Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
+			case "show": Engine.Output(Show()); break;
+			case "key":
+				if (w.Length > 1 && w[1] == "escape") { Engine.QueueKey(KeyCode.Escape); Engine.Frames(3); }
+				else Engine.Output("unknown key: " + line);
+				break;
+			case "tap":
+				Vector3? p = w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+					? new Vector3(x, float.Parse(w[2], CultureInfo.InvariantCulture), 0) : Where(string.Join(" ", w.Skip(1)));
+				if (p == null) { Engine.Output("nothing to tap: " + line); break; }
+				Tap(p.Value);
+				break;
+			case "swipe":
+				float[] n = w.Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+				Swipe(new Vector3(n[0], n[1], 0), new Vector3(n[2], n[3], 0), n.Length > 4 ? (int)n[4] : 10);
+				break;
+			default: Engine.Output("unknown command: " + line); break;
+		}
+		return !Engine.QuitRequested;
+	}
+
+	public static void Tap(Vector3 p)
+	{
+		Engine.QueueInput(p, true);
+		Engine.QueueInput(p, false);
+		Engine.Frames(4);
+	}
+
+	public static void Swipe(Vector3 from, Vector3 to, int frames)
+	{
+		for (int i = 0; i <= frames; i++) Engine.QueueInput(Vector3.Lerp(from, to, (float)i / frames), true);
+		Engine.QueueInput(to, false);
+		Engine.Frames(frames + 4);
+	}
+
+	/// <summary>The centre of the visible GUITexture of that name or path, on the screen.</summary>
+	public static Vector3? Where(string name)
+	{
+		GUITexture t = Visible<GUITexture>().FirstOrDefault(g => g.name == name || Path(g.transform).EndsWith("/" + name));
+		if (t == null) return null;
+		Rect r = t.GetScreenRect(null);
+		return new Vector3(r.center.x, r.center.y, 0);
+	}
+
+	static IEnumerable<T> Visible<T>() where T : GUIElement
+	{
+		return UnityEngine.Object.FindObjectsOfType<T>().Where(e => e.enabled);
+	}
+
+	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+
+	/// <summary>The text form of the screen: the screens each manager shows, every visible GUIText with its text and every visible GUITexture.</summary>
+	public static string Show()
+	{
+		StringBuilder s = new StringBuilder("--- screen ---\n");
+		foreach (ScreenManager m in UnityEngine.Object.FindObjectsOfType<ScreenManager>())
+		{
+			string shown = string.Join(", ", m.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).Select(c => c.name));
+			if (shown.Length > 0) s.Append("screen ").Append(m.name).Append(": ").Append(shown).Append('\n');
+		}
+		if (GameObject.Find("RewardMobButton")) s.Append("reward button RewardMobButton\n");
+		foreach (GUIText t in Visible<GUIText>()) s.Append("text ").Append(Path(t.transform)).Append(" = ").Append(t.text).Append('\n');
+		foreach (GUITexture t in Visible<GUITexture>())
+			s.Append("picture ").Append(Path(t.transform)).Append(t.texture ? " [" + t.texture.name + "]" : " []").Append('\n');
+		return s.Append("--------------").ToString();
+	}
+}
+
+static class Program
+{
+	static int Main(string[] args)
+	{
+		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		GameHost.Start();
+		GameHost.Run(input);
+		return 0;
+	}
+}

@@ -1,0 +1,7 @@
+public enum CountryGoalkeeper
+{
+	germany,
+	italy,
+	argentina,
+	brazil
+}

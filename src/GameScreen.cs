@@ -1,0 +1,6 @@
+public enum GameScreen
+{
+	GameScreen,
+	MainScreen,
+	mainMenu
+}

@@ -1,0 +1,7 @@
+public enum ShopItems
+{
+	BallShop,
+	OpponentShop,
+	AvatarShop,
+	CoinShop
+}

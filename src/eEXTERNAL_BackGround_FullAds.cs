@@ -1,0 +1,5 @@
+public enum eEXTERNAL_BackGround_FullAds
+{
+	Activate,
+	Deactivate
+}

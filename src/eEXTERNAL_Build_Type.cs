@@ -1,0 +1,8 @@
+public enum eEXTERNAL_Build_Type
+{
+	Free,
+	FreeWithAlphonso,
+	Premium,
+	Custom,
+	CustomWithQuit
+}

@@ -1,0 +1,6 @@
+public enum eFLICK_ITEM_STATE
+{
+	comingToFlickPos,
+	readyForFlick,
+	flicked
+}

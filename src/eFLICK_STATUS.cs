@@ -1,0 +1,8 @@
+public enum eFLICK_STATUS
+{
+	Ildle,
+	CapturingInput,
+	CapturingSwing,
+	Flicked,
+	WaitingForFlickItem
+}

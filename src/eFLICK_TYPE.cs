@@ -1,0 +1,6 @@
+public enum eFLICK_TYPE
+{
+	Loop,
+	ShootInADirection,
+	Throw
+}
