@@ -81,18 +81,29 @@ public static class GameHost
 		return UnityEngine.Object.FindObjectsOfType<T>().Where(e => e.enabled);
 	}
 
+	static string OnScreen(Vector3 world)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(world);
+		return ((int)p.x).ToString(CultureInfo.InvariantCulture) + " " + ((int)p.y).ToString(CultureInfo.InvariantCulture);
+	}
+
 	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 
 	/// <summary>The text form of the screen: the screens each manager shows, every visible GUIText with its text and every visible GUITexture.</summary>
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder("--- screen ---\n");
-		foreach (ScreenManager m in UnityEngine.Object.FindObjectsOfType<ScreenManager>())
-		{
-			string shown = string.Join(", ", m.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).Select(c => c.name));
-			if (shown.Length > 0) s.Append("screen ").Append(m.name).Append(": ").Append(shown).Append('\n');
-		}
+		foreach (GUIItemsManager screen in UnityEngine.Object.FindObjectsOfType<GUIItemsManager>())
+			if (screen._screenManager != null && screen.transform.parent == null)
+				s.Append("screen ").Append(screen._screenManager.name).Append(": ").Append(screen.name).Append('\n');
 		if (GameObject.Find("RewardMobButton")) s.Append("reward button RewardMobButton\n");
+		GameObject ball = GameObject.Find("Football");
+		if (ball && Camera.main) s.Append("ball at ").Append(ball.transform.position).Append(" seen by ").Append(Camera.main.name).Append(" at ").Append(OnScreen(ball.transform.position)).Append('\n');
+		if (GameObject.Find("Freekick"))
+			foreach (GameObject region in GameObject.FindGameObjectsWithTag("Region"))
+				s.Append("region ").Append(region.name).Append(" at ").Append(OnScreen(region.transform.position))
+					.Append(region.GetComponent<Renderer>().enabled ? " picked" : "").Append('\n');
+		foreach (string drawn in Engine.Drawn) s.Append("drawn ").Append(drawn).Append('\n');
 		foreach (GUIText t in Visible<GUIText>()) s.Append("text ").Append(Path(t.transform)).Append(" = ").Append(t.text).Append('\n');
 		foreach (GUITexture t in Visible<GUITexture>())
 			s.Append("picture ").Append(Path(t.transform)).Append(t.texture ? " [" + t.texture.name + "]" : " []").Append('\n');

@@ -1,4 +1,5 @@
 // The two scenes, built in code as Unity would load them: scene 0 boots, scene 1 holds the game.
+using System.Linq;
 using UnityEngine;
 using static Build;
 
@@ -17,19 +18,20 @@ static partial class Scenes
 
 	static void Game()
 	{
-		// Cameras: the match camera (tagged MainCamera, off in the menus), the menu's turning view and the GUI camera.
-		GameObject mainCamera = Obj("Main Camera", (Transform)null, "MainCamera", 0, 1.5f, -30);
-		Add<Camera>(mainCamera).enabled = false;
+		// Cameras: the match camera (tagged MainCamera), the menu's turning view and the GUI camera, which looks
+		// from the match camera's first place so that the free-kick regions are under the same taps in both.
+		GameObject mainCamera = Obj("Main Camera", (Transform)null, "MainCamera", 0, 0.5f, -30);
+		Add<Camera>(mainCamera);
 		Add<camera>(mainCamera);
 		GameObject playCamera = Obj("Camera", mainCamera, "Camera");
 		Add<Camera>(playCamera);
-		Add<CameraScript>(playCamera).enabled = false;
+		Add<CameraScript>(playCamera);
 		GameObject rotation = Obj("CameraRotation", (Transform)null, null, 0, 10, -40);
 		Add<Camera>(rotation);
 		Add<CameraRotation>(rotation);
 
 		GameObject gui2 = Obj("GUI2");
-		GameObject guiCamera = Obj("Main Camera", gui2, "MainCamera");
+		GameObject guiCamera = Obj("Main Camera", gui2, "MainCamera", 0, 0.5f, -30);
 		Camera cameragui = Add<Camera>(guiCamera);
 		ResizingViewport viewport = Add<ResizingViewport>(guiCamera);
 		viewport.isMenu = true;
@@ -65,28 +67,27 @@ static partial class Scenes
 		DataHandler data = Add<DataHandler>(controller);
 		data.guiManager = gui;
 		data.guiEventManager = events;
-		data.regionSelection.regionStatus = new bool[12];
+		data.regionSelection.regionStatus = new[] { true, true, false, false, false };
 		Add<AcheivementHandler>(controller);
 		Add<Achievements>(controller);
 		VideoAddsScript video = Add<VideoAddsScript>(controller);
 		video.guiEventManager = events;
 		Add<SoundManager>(controller);
 		Add<RewardMobHandler>(controller);
-		Add<ZoomingObject>(Obj("Aimer")).enabled = false;
-		GUITexture tutorial = Picture("Tutorial", (GameObject)null, 0.5f, 0.5f, 0, 0);
-		Add<TextureScrpt>(tutorial.gameObject).tex = tutorial;
 
-		Match(prefabs, game, gui, eventManager);
+		Match(prefabs, game, gui, eventManager, events);
 
 		// The screen managers of GameManager, each with the screens it can show.
 		GameObject screens = Obj("Screens");
-		game._MainScreen = Manager("MainScreen", screens, "MainMenu", MenuScreens());
-		game._SubScreen = Manager("SubScreen", screens, "Empty", Empty(), Arcade());
-		game._TapToskipSubscreen = Manager("TapToskipSubscreen", screens, null);
-		game._GoalMissedPopUpSubScreen = Manager("GoalMissedPopUpSubScreen", screens, null);
-		game._ComboScreenManger = Manager("ComboScreenManger", screens, null);
-		game._LevelUpScreenManager = Manager("LevelUpScreenManager", screens, null);
-		game._ExtraBallGaenration = Manager("ExtraBallGaenration", screens, null);
+		game._MainScreen = Manager("MainScreen", screens, "MainMenu", MenuScreens().Concat(MatchScreens()).ToArray());
+		game._SubScreen = Manager("SubScreen", screens, "Empty", Empty(), Arcade(), Carousel<BallSelectionManger>("Ball", 3, false),
+			Carousel<OpponentSelectionManger>("Opponent", 3, false), Carousel<AvatarSelectionManger>("Avatar", 6, false),
+			Carousel<MoreCoinsSelectionManger>("Coins", 3, true));
+		game._TapToskipSubscreen = Manager("TapToskipSubscreen", screens, null, Popup<TapToSkip>("TapToskip"));
+		game._GoalMissedPopUpSubScreen = Manager("GoalMissedPopUpSubScreen", screens, null, Popup<GoalPopup>("Goal"), Popup<MissPopup>("Miss"));
+		game._ComboScreenManger = Manager("ComboScreenManger", screens, null, Popup<ComboGenrationPopUp>("ComboPopUp"), Popup<BonusHitScreenManger>("Bonushit"));
+		game._LevelUpScreenManager = Manager("LevelUpScreenManager", screens, null, Popup<LevelUpScreenManager>("LevelUpPopUp"));
+		game._ExtraBallGaenration = Manager("ExtraBallGaenration", screens, null, Popup<ExtraBallScreenManger>("Extraball"));
 	}
 
 	static ScreenManager Manager(string name, GameObject parent, string first, params GameObject[] screens)
@@ -99,7 +100,7 @@ static partial class Scenes
 
 	static GameObject[] MenuScreens()
 	{
-		return new[] { MainMenu() };
+		return new[] { MainMenu(), SoccerKit(), Stats(), Settings(), Shop() };
 	}
 
 	static GameObject MainMenu()

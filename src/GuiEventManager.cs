@@ -20,7 +20,12 @@ public class GuiEventManager : MonoBehaviour
 	public int stadiumIndex;
 	public int clickedLayer;
 	
-	public bool isvolume = true;
+	// The sound choice, kept where the screens restore it at start ("Sound", 0 = on).
+	public bool isvolume
+	{
+		get { return PlayerPrefs.GetInt("Sound") == 0; }
+		set { PlayerPrefs.SetInt("Sound", value ? 0 : 1); }
+	}
 	public bool isLcdOn;
 	public bool fedinFedOut;
 	
@@ -167,6 +172,7 @@ public class GuiEventManager : MonoBehaviour
 	public void ShopEvent()
 	{
 		Time.timeScale = 1;
+		GameManager.instance._gameScreen = GameScreen.MainScreen;
 		Destroy(GUIManager.instance.gameOverTuneClone);
 	}
 	

@@ -54,7 +54,7 @@ public class MainMenuScreenHandler : GUIItemsManager
 		
 		RewardMobHandler.mInstance.ShowRewardMobButton();	
 		
-		GameManager.instance._gameScreen = GameScreen.mainMenu;
+		GameManager.instance._gameScreen = GameScreen.MainScreen;
 
 		guiEventManager = GameObject.Find ("GUI2/GUI Manager").GetComponent<GuiEventManager>();
 

@@ -1,7 +1,8 @@
 /*
  * Shows one screen at a time out of the screen prefabs it holds. LoadScreen lets the current screen
- * exit and puts a copy of the named prefab under this manager, named as asked. userdata and
- * userdata1 carry where a screen was opened from.
+ * exit and puts a copy of the named prefab in the scene, named as asked, as a root object: its
+ * scripts (RegionSelection) walk the screen's root. userdata and userdata1 carry where a screen was
+ * opened from.
  */
 using UnityEngine;
 using some;
@@ -40,7 +41,6 @@ public class ScreenManager : MonoBehaviour
 				continue;
 			mCurrentScreen = (GameObject)Instantiate(screen);
 			mCurrentScreen.name = screenName;
-			mCurrentScreen.transform.parent = transform;
 			GUIItemsManager itemsManager = mCurrentScreen.GetComponent<GUIItemsManager>();
 			if (itemsManager != null)
 				itemsManager._screenManager = this;

@@ -30,6 +30,8 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by scripts; the engine logs them and goes on, as Unity does.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool QuitRequested { get; internal set; }
+		/// <summary>What the scripts drew in OnGUI this frame: labels, and pictures with their centre on the screen.</summary>
+		public static readonly List<string> Drawn = new List<string>();
 
 		public static void RegisterScene(int index, Action build) { scenes[index] = build; }
 
@@ -80,7 +82,7 @@ namespace UnityEngine
 				else Input.SetFrame(Input.mousePosition, false, KeyCode.None);
 				RunStarts();
 				fixedAccumulator += Time.deltaTime;
-				while (fixedAccumulator >= Time.fixedDeltaTime)
+				while (fixedAccumulator >= Time.fixedDeltaTime - 1e-6f)
 				{
 					fixedAccumulator -= Time.fixedDeltaTime;
 					Time.inFixedStep = true;
@@ -93,6 +95,7 @@ namespace UnityEngine
 				RunInvokes();
 				RunCoroutines(false);
 				foreach (MonoBehaviour m in Behaviours()) if (m.started && m.isActiveAndEnabled) Call(m, "LateUpdate");
+				Drawn.Clear();
 				foreach (MonoBehaviour m in Behaviours()) if (m.isActiveAndEnabled) Call(m, "OnGUI");
 				RunCoroutines(true);
 				for (int i = 0; i < destroyQueue.Count; i++)
@@ -284,9 +287,9 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
-		public static float fixedDeltaTime = 0.02f;
+		public static float fixedDeltaTime = FrameSeconds;
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : _deltaTime; } }
-		internal static void Reset() { time = 0; realtimeSinceStartup = 0; frameCount = 0; timeScale = 1f; _deltaTime = 0; fixedDeltaTime = 0.02f; }
+		internal static void Reset() { time = 0; realtimeSinceStartup = 0; frameCount = 0; timeScale = 1f; _deltaTime = 0; fixedDeltaTime = FrameSeconds; }
 		internal static void BeginFrame()
 		{
 			frameCount++;

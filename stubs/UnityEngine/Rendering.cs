@@ -182,21 +182,21 @@ namespace UnityEngine
 	}
 	public class GUILayoutOption { }
 
-	/// <summary>The immediate-mode GUI: labels drawn in OnGUI are kept for the frame so the host can print them.</summary>
+	/// <summary>The immediate-mode GUI: what OnGUI draws is kept for the frame (Engine.Drawn) so the host can print it.</summary>
 	public static class GUI
 	{
 		public static Color color = Color.white;
 		public static GUISkin skin;
-		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode mode, bool alphaBlend, float imageAspect) { }
-		public static void Label(Rect position, string text) { GUILayout.Drawn.Add(text); }
-		public static void Label(Rect position, string text, GUIStyle style) { GUILayout.Drawn.Add(text); }
+		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill, true, 0); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode mode, bool alphaBlend, float imageAspect)
+		{
+			if (image) Engine.Drawn.Add(image.name + " at " + (int)position.center.x + " " + (int)(Screen.height - position.center.y));
+		}
 	}
 	public static class GUILayout
 	{
-		internal static readonly List<string> Drawn = new List<string>();
-		public static void Label(string text, params GUILayoutOption[] options) { Drawn.Add(text); }
-		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Drawn.Add(text); }
+		public static void Label(string text, params GUILayoutOption[] options) { Engine.Drawn.Add(text); }
+		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Engine.Drawn.Add(text); }
 		public static void Label(Texture image, params GUILayoutOption[] options) { }
 		public static void Label(Texture image, GUIStyle style, params GUILayoutOption[] options) { }
 		public static void Space(float pixels) { }
