@@ -55,6 +55,7 @@ static partial class Scenes
 		TextField name = Add<TextField>(Obj("FullName", gui2));
 		name.isFullname = true;
 		name.myskin = new GUISkin();
+		Classic(gui2, events);
 
 		// The game's controller with the managers the scripts find by name.
 		GameObject prefabs = Obj("Prefabs");
