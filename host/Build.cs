@@ -63,6 +63,12 @@ static class Build
 	{
 		for (int i = 0; i < names.Length; i++) Button(names[i], parent, 0.1f + 0.2f * (i % 5), 0.9f - 0.1f * (i / 5));
 	}
+	/// <summary>A popup's buttons sit in the lower half, clear of the screen it covers.</summary>
+	public static GameObject Lower(GameObject popup)
+	{
+		foreach (GUIItemButton b in popup.GetComponentsInChildren<GUIItemButton>()) b.transform.localPosition -= new Vector3(0, 0.5f, 0);
+		return popup;
+	}
 
 	/// <summary>Fills a component's unset picture, GUITexture, GUIText and GameObject fields with placeholders under its object.</summary>
 	public static T Fill<T>(T c) where T : Component

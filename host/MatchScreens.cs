@@ -52,7 +52,7 @@ static partial class Scenes
 		foreach (string field in new[] { "RemainingValue", "CoinText", "NotEnoughCoins" })
 			typeof(ReviveScript).GetField(field).SetValue(revive, Text(field, prefab).gameObject);
 		Fill(revive);
-		return prefab;
+		return Lower(prefab);
 	}
 
 	static GameObject Popup<T>(string name) where T : Component { return Screen<T>(name); }

@@ -76,9 +76,11 @@ public static class GameHost
 		return new Vector3(r.center.x, r.center.y, 0);
 	}
 
+	/// <summary>Enabled GUI elements whose place is on the screen.</summary>
 	static IEnumerable<T> Visible<T>() where T : GUIElement
 	{
-		return UnityEngine.Object.FindObjectsOfType<T>().Where(e => e.enabled);
+		Rect screen = new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height);
+		return UnityEngine.Object.FindObjectsOfType<T>().Where(e => e.enabled && screen.Contains(e.GetScreenRect(null).center));
 	}
 
 	static string OnScreen(Vector3 world)

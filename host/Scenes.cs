@@ -119,5 +119,5 @@ static partial class Scenes
 
 	static GameObject Empty() { return Screen<EmptyScreenPopUp>("Empty"); }
 
-	static GameObject Arcade() { return Screen<ArcadeScreenPopUp>("Arcade", "1_PenaltyBtn", "1_FreeKickBtn"); }
+	static GameObject Arcade() { return Lower(Screen<ArcadeScreenPopUp>("Arcade", "1_PenaltyBtn", "1_FreeKickBtn")); }
 }

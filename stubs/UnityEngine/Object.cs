@@ -113,6 +113,12 @@ namespace UnityEngine
 			return default(T);
 		}
 		public T[] GetComponents<T>() { List<T> l = new List<T>(); foreach (Component c in components) if (c is T t) l.Add(t); return l.ToArray(); }
+		public T[] GetComponentsInChildren<T>()
+		{
+			List<T> l = new List<T>(GetComponents<T>());
+			foreach (Transform child in transform) l.AddRange(child.gameObject.GetComponentsInChildren<T>());
+			return l.ToArray();
+		}
 		public bool CompareTag(string t) { return tag == t; }
 		public void SendMessage(string method) { foreach (Component c in components.ToArray()) if (c is MonoBehaviour m) Engine.Call(m, method); }
 
