@@ -6,7 +6,7 @@ using static Build;
 
 static partial class Scenes
 {
-	const float Ground = -1.03f, Bar = 1.41f, Post = 3.7f;
+	const float Ground = -1.03f, BarY = 1.41f, PostX = 3.7f;
 
 	static BoxCollider Box(string name, GameObject parent, string tag, Vector3 center, Vector3 size, bool trigger = false)
 	{
@@ -42,17 +42,17 @@ static partial class Scenes
 			{
 				float x = side * (0.45f + 0.9f * i);
 				Box(low[i], goal, low[i], new Vector3(x, (Ground + 0.2f) / 2, 0.15f), new Vector3(0.9f, 0.2f - Ground, 0.1f), true);
-				Box(high[i], goal, high[i], new Vector3(x, (0.2f + Bar) / 2, 0.15f), new Vector3(0.9f, Bar - 0.2f, 0.1f), true);
+				Box(high[i], goal, high[i], new Vector3(x, (0.2f + BarY) / 2, 0.15f), new Vector3(0.9f, BarY - 0.2f, 0.1f), true);
 			}
-		Box("MissedPlaneLeft", goal, "MissedPlane", new Vector3(-Post - 10.1f, 3, 0.15f), new Vector3(20, 10, 0.1f), true);
-		Box("MissedPlaneRight", goal, "MissedPlane", new Vector3(Post + 10.1f, 3, 0.15f), new Vector3(20, 10, 0.1f), true);
-		Box("TopPole", goal, "TopPole", new Vector3(0, Bar + 4, 0.15f), new Vector3(2 * Post, 7.8f, 0.1f), true);
-		Box("LeftPole", goal, "Pole", new Vector3(-Post, (Ground + Bar) / 2, 0), new Vector3(0.12f, Bar - Ground, 0.12f));
-		Box("RightPole", goal, "Pole", new Vector3(Post, (Ground + Bar) / 2, 0), new Vector3(0.12f, Bar - Ground, 0.12f));
-		Box("CrossBar", goal, "Pole", new Vector3(0, Bar, 0), new Vector3(2 * Post, 0.12f, 0.12f));
+		Box("MissedPlaneLeft", goal, "MissedPlane", new Vector3(-PostX - 50.1f, 9, 0.15f), new Vector3(100, 22, 0.1f), true);
+		Box("MissedPlaneRight", goal, "MissedPlane", new Vector3(PostX + 50.1f, 9, 0.15f), new Vector3(100, 22, 0.1f), true);
+		Box("TopPole", goal, "TopPole", new Vector3(0, BarY + 10, 0.15f), new Vector3(2 * PostX, 19.8f, 0.1f), true);
+		Box("LeftPole", goal, "Pole", new Vector3(-PostX, (Ground + BarY) / 2, 0), new Vector3(0.12f, BarY - Ground, 0.12f));
+		Box("RightPole", goal, "Pole", new Vector3(PostX, (Ground + BarY) / 2, 0), new Vector3(0.12f, BarY - Ground, 0.12f));
+		Box("CrossBar", goal, "Pole", new Vector3(0, BarY, 0), new Vector3(2 * PostX, 0.12f, 0.12f));
 		GameObject net = Obj("Net", goal, "footballNet");
 		Add<Animation>(net);
-		Box("NetBack", net, "GoalPost", new Vector3(0, (Ground + Bar) / 2, 2), new Vector3(2 * Post, Bar - Ground, 0.1f));
+		Box("NetBack", net, "GoalPost", new Vector3(0, (Ground + BarY) / 2, 2), new Vector3(2 * PostX, BarY - Ground, 0.1f));
 
 		GameObject keeper = Figure("Football character", prefabs, "goalkeeper", 0, -3);
 		Box("KeeperBody", keeper, "goaliCollider", new Vector3(0, 0.95f, 0), new Vector3(0.9f, 1.9f, 0.4f));
@@ -139,6 +139,7 @@ static partial class Scenes
 			if (f.FieldType == typeof(GameObject) && f.Name != "shadow") f.SetValue(scoring, Spawned(f.Name));
 		FlickItemHandler flick = Add<FlickItemHandler>(ball);
 		flick._resHelper = GameObject.Find("Main Camera").GetComponent<ResolutionHelper>();
+		flick.swingIndex = 2;
 		BallSelection menu = Add<BallSelection>(ball);
 		menu.enabled = false;
 		menu.target = ball.transform;
@@ -161,7 +162,7 @@ static partial class Scenes
 		for (int row = 0; row < 5; row++)
 			for (int column = 1; column <= 8; column++)
 			{
-				GameObject region = Obj(row + "" + column, screen, "Region", -4.5f + column, -1.5f + row, -20);
+				GameObject region = Obj(row + "" + column, screen, "Region", -4.5f + column, -0.5f + row, -20);
 				Add<MeshRenderer>(region).enabled = row == 0 && column == 4;
 				Add<BoxCollider>(Obj("Area", region)).size = new Vector3(0.9f, 0.9f, 0.1f);
 			}

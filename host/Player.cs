@@ -103,8 +103,11 @@ public static class GameHost
 		if (ball && Camera.main) s.Append("ball at ").Append(ball.transform.position).Append(" seen by ").Append(Camera.main.name).Append(" at ").Append(OnScreen(ball.transform.position)).Append('\n');
 		if (GameObject.Find("Freekick"))
 			foreach (GameObject region in GameObject.FindGameObjectsWithTag("Region"))
+			{
+				Renderer shown = region.GetComponent<Renderer>();
 				s.Append("region ").Append(region.name).Append(" at ").Append(OnScreen(region.transform.position))
-					.Append(region.GetComponent<Renderer>().enabled ? " picked" : "").Append('\n');
+					.Append(shown.enabled ? " [" + shown.material.mainTexture.name + "]" : "").Append('\n');
+			}
 		foreach (string drawn in Engine.Drawn) s.Append("drawn ").Append(drawn).Append('\n');
 		foreach (GUIText t in Visible<GUIText>()) s.Append("text ").Append(Path(t.transform)).Append(" = ").Append(t.text).Append('\n');
 		foreach (GUITexture t in Visible<GUITexture>())

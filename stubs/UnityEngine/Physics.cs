@@ -144,7 +144,7 @@ namespace UnityEngine
 				Vector3 move = rb.isKinematic ? Vector3.zero : rb.velocity * dt;
 				float size = 0.05f;
 				foreach (Collider c in rb.gameObject.GetComponents<Collider>()) if (c.enabled) size = Mathf.Max(size, Mathf.Min(c.bounds.extents.x, Mathf.Min(c.bounds.extents.y, c.bounds.extents.z)));
-				int steps = Mathf.Max(1, (int)System.MathF.Ceiling(move.magnitude / (size * 0.5f)));
+				int steps = (int)Mathf.Clamp(System.MathF.Ceiling(move.magnitude / (size * 0.5f)), 1, 64);
 				for (int s = 0; s < steps && rb && !rb.destroyed; s++)
 				{
 					if (!rb.isKinematic) rb.transform.position += rb.velocity * (dt / steps);
