@@ -154,13 +154,15 @@ public class GuiEventManager : MonoBehaviour
 		Time.timeScale = 1;
 	}
 	
-	// The same mode starts over with full lives and no score.
+	// The same mode starts over with full lives and no score, from the first ball's place, as 3_ContinueBtn does.
 	public void Retry()
 	{
 		Time.timeScale = 1;
-		Destroy(GameManager.instance.soccer);
 		Destroy(GameManager.instance.gameplayobj);
+		CameraScript.instance.startflag = false;
+		CameraScript.instance.CameraReset();
 		GUIManager.instance.GameReset();
+		GameManager.instance.homereturn = true;
 		GameManager.instance.StartGame();
 	}
 	

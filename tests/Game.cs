@@ -37,6 +37,31 @@ public class Game
 		return line?.Split(" = ", 2)[1];
 	}
 
+	/// <summary>Waits until the screen shows the text, or gives up after about five seconds.</summary>
+	public bool WaitFor(string shown)
+	{
+		for (int i = 0; i < 60; i++) { if (Screen.Contains(shown)) return true; Do("wait 5"); }
+		return false;
+	}
+
+	/// <summary>Swipes up from the ball, dx pixels to the side, and tells what the flight made of it: Goal or Miss.</summary>
+	public string Kick(int dx, int up = 322)
+	{
+		for (int i = 0; i < 60 && Screen.Contains("GoalMissedPopUpSubScreen"); i++) Do("wait 5");
+		Do($"swipe 512 78 {512 + dx} {78 + up} 8");
+		for (int i = 0; i < 60; i++)
+		{
+			string s = Screen;
+			if (s.Contains("GoalMissedPopUpSubScreen: Goal")) return "Goal";
+			if (s.Contains("GoalMissedPopUpSubScreen: Miss")) return "Miss";
+			Do("wait 5");
+		}
+		return null;
+	}
+
+	/// <summary>Taps the popup away; the next ball comes.</summary>
+	public Game Skip() => Do("tap 500 600", "wait 30");
+
 	public bool Sent(string request) => Log.ToString().Split('\n').Any(l => l.Trim() == "[platform] " + request);
 
 	public static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
