@@ -52,7 +52,10 @@ static partial class Scenes
 		foreach (string field in new[] { "RemainingValue", "CoinText", "NotEnoughCoins" })
 			typeof(ReviveScript).GetField(field).SetValue(revive, Text(field, prefab).gameObject);
 		Fill(revive);
-		return Lower(prefab);
+		revive.NotEnoughCoins.GetComponent<GUIText>().text = "Not enough coins";
+		// ReviveScript puts the popup's root at (-0.49, 0.87), so its content is laid out from there, in the lower half.
+		foreach (Transform child in prefab.transform) child.localPosition += new Vector3(0.49f, -1.37f, 0);
+		return prefab;
 	}
 
 	static GameObject Popup<T>(string name) where T : Component { return Screen<T>(name); }

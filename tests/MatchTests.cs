@@ -165,3 +165,136 @@ public class MatchTests
 		Assert.Equal(1, GUIManager.instance.practiceGoal);
 	}
 }
+
+public class MatchRuleTests
+{
+	static Game Career(Game from = null) => new Game(from?.Prefs).Do("tap 1_CareerBtn", "tap PlayButton", "wait 30");
+
+	static Game ToGameOver(Game game)
+	{
+		for (int i = 0; i < 3; i++) { game.Kick(400); game.Skip(); }
+		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
+		return game;
+	}
+
+	static Vector3 Drawn(Game game, string name)
+	{
+		string line = System.Array.Find(game.Screen.Split('\n'), l => l.StartsWith("drawn " + name + " at "));
+		string[] at = line.Substring(("drawn " + name + " at ").Length).Split(' ');
+		return new Vector3(float.Parse(at[0]), float.Parse(at[1]), 0);
+	}
+
+	[Fact]
+	public void TheBallMenuTakesAnUnlockedBallAndALockedOneAsksForVideosOrCoins()
+	{
+		Game game = Career();
+		Vector3 first = Drawn(game, "ballIcon0"), second = Drawn(game, "ballIcon1");
+		game.Do($"tap {first.x} {first.y}", "wait 20");
+		Assert.Equal(0, FlickHandler.instance.ballIndex);
+		game.Do("tap 1_SelectBallBtn", "wait 30", $"tap {second.x} {second.y}", "wait 30");
+		Assert.Contains("GameRevive(Clone)/CoinsBtn", game.Screen);
+		Assert.Equal("50", game.Text("GameRevive(Clone)/CoinText"));
+		game.Do("tap CoinsBtn");
+		Assert.Equal("Not enough coins", game.Text("GameRevive(Clone)/NotEnoughCoins"));
+		game.Do("wait 130");
+		Assert.Null(game.Text("GameRevive(Clone)/NotEnoughCoins"));
+		game.Do("tap FreeVideo", "wait 5");
+		Assert.True(game.Sent("Show_Video_Ads 1"));
+		Assert.DoesNotContain("GameRevive(Clone)", game.Screen);
+		Assert.True(GuiEventManager.instance.lockBallTextureflag[0]);
+		Assert.Equal(1, FlickHandler.instance.ballIndex);
+	}
+
+	[Fact]
+	public void CoinsUnlockALockedBallAtFiftyAVideoOwedAndNoThanksCloses()
+	{
+		Game first = new Game();
+		PlayerPrefs.SetString("totalcoinsinEachGame", "150");
+		PlayerPrefs.SetString("NumberOfCoins", "150");
+		Game game = Career(first);
+		Vector3 third = Drawn(game, "ballIcon2");
+		game.Do($"tap {third.x} {third.y}", "wait 30");
+		Assert.Equal("100", game.Text("GameRevive(Clone)/CoinText"));
+		game.Do("tap NoThanks");
+		Assert.DoesNotContain("GameRevive(Clone)", game.Screen);
+		game.Do("tap 1_SelectBallBtn", "wait 30", $"tap {third.x} {third.y}", "wait 30", "tap CoinsBtn", "wait 5");
+		Assert.True(GuiEventManager.instance.lockBallTextureflag[1]);
+		Assert.Equal(50, GuiEventManager.instance.player.playerCareerStatus.totalcoin);
+		Assert.Equal(2, FlickHandler.instance.ballIndex);
+		Assert.Equal("Goal", game.Kick(48));
+	}
+
+	[Fact]
+	public void GameOverSendsTheAchievementsItsTotalsReach()
+	{
+		Game first = new Game();
+		PlayerPrefs.SetString("totalXp;", "2990");
+		PlayerPrefs.SetString("goalsScored", "49");
+		Game game = Career(first);
+		Assert.Equal("Goal", game.Kick(48));
+		game.Skip();
+		ToGameOver(game);
+		Assert.True(game.Sent("Send_Achievement 1"));
+		Assert.True(game.Sent("Send_Achievement 6"));
+		Assert.False(game.Sent("Send_Achievement 2"));
+	}
+
+	[Fact]
+	public void ThePenaltyGoalThatReachesTwentyFiveSendsItsAchievement()
+	{
+		Game game = new Game().Do("tap 2_ArcadeBtn", "tap 1_PenaltyBtn", "tap PlayButton", "wait 30");
+		AcheivementHandler.instance.AchievmntPenltyGoal = 24;
+		Assert.Equal("Goal", game.Kick(48));
+		Assert.True(game.Sent("Send_Achievement 13"));
+	}
+
+	[Fact]
+	public void EveryFifthGameOverAsksForARatingUntilItIsGiven()
+	{
+		Game first = new Game();
+		PlayerPrefs.SetInt("RattingCount", 3);
+		Game game = ToGameOver(Career(first));
+		Assert.False(game.Sent("RateApplication"));
+		game.Do("tap 3_ContinueBtn", "wait 30");
+		ToGameOver(game);
+		Assert.True(game.Sent("RateApplication"));
+		Assert.Equal(0, PlayerPrefs.GetInt("RattingCount"));
+		PlayerPrefs.SetInt("FlickRatting", 1);
+		PlayerPrefs.SetInt("RattingCount", 4);
+		game.Do("tap 3_ContinueBtn", "wait 30");
+		game.Log.Clear();
+		ToGameOver(game);
+		Assert.False(game.Sent("RateApplication"));
+	}
+
+	[Fact]
+	public void TheRewardButtonHidesInPlayAndGameOverSendsTheGoalsReward()
+	{
+		Game game = Career();
+		Assert.DoesNotContain("reward button", game.Screen);
+		Assert.Equal("Goal", game.Kick(48));
+		game.Skip();
+		ToGameOver(game);
+		Assert.Contains("reward button RewardMobButton", game.Screen);
+		Assert.Contains("[RewardMob] reward \"1 GOALS\" x 0", game.Log.ToString());
+	}
+
+	[Fact]
+	public void SafeModeKicksTheBallAtTheGoalAndPlacesANewOne()
+	{
+		Game game = Career();
+		GameObject ball = GameObject.Find("Football");
+		SafeMode auto = new GameObject("SafeMode").AddComponent<SafeMode>();
+		auto.footballsafeMode = ball;
+		auto.goalPost = GameObject.Find("GoalCentre").transform;
+		auto.angleAlpha = 10;
+		game.Do("wait 70");
+		Assert.True(ball.GetComponent<Rigidbody>().velocity.z > 5);
+		game.Do("wait 130");
+		GameObject next = GameObject.Find("Football");
+		Assert.NotSame(ball, next);
+		game.Do("wait 70");
+		Assert.True(next.GetComponent<Rigidbody>().velocity.z > 5);
+		Assert.Empty(Engine.Errors);
+	}
+}
