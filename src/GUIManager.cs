@@ -271,6 +271,7 @@ public class GUIManager: MonoBehaviour {
                 if (levelPop && career ) {
 
                     SoundManager.instance.Popupsound();
+                    GameManager.instance._LevelUpScreenManager.LoadScreen("LevelUpPopUp");
                     levelPop = false;
                 }
                 if (penalty) {

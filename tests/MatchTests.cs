@@ -79,7 +79,10 @@ public class MatchTests
 		Assert.Equal(1, GUIManager.instance.score);
 		game.Do("key escape");
 		Assert.Contains("screen MainScreen: GamePause", game.Screen);
-		game.Do("tap 1_RetryBtn", "wait 30");
+		game.Do("tap Sound_Off");
+		Assert.Equal(0f, AudioListener.volume);
+		game.Do("tap Sound_On", "tap 1_RetryBtn", "wait 30");
+		Assert.Equal(1f, AudioListener.volume);
 		Assert.Contains("screen MainScreen: GamePlay", game.Screen);
 		Assert.Equal(0, GUIManager.instance.score);
 		Assert.Equal(3, GuiEventManager.instance.life);
@@ -237,6 +240,21 @@ public class MatchRuleTests
 		Assert.True(game.Sent("Send_Achievement 1"));
 		Assert.True(game.Sent("Send_Achievement 6"));
 		Assert.False(game.Sent("Send_Achievement 2"));
+	}
+
+	[Fact]
+	public void PassingThirtyThousandXpShowsTheLevelUpPopupOnContinue()
+	{
+		Game first = new Game();
+		PlayerPrefs.SetString("totalXp;", "29900");
+		Game game = Career(first);
+		Assert.Equal("Goal", game.Kick(48));
+		game.Skip();
+		ToGameOver(game);
+		Assert.True(GUIManager.instance.TotalXP >= 30000);
+		game.Do("tap 3_ContinueBtn", "wait 5");
+		Assert.Contains("screen LevelUpScreenManager: LevelUpPopUp", game.Screen);
+		Assert.Contains("LevelUpPopUp/_GaolTextre [_Image0]", game.Screen);
 	}
 
 	[Fact]
