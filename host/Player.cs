@@ -118,9 +118,17 @@ public static class GameHost
 
 static class Program
 {
+	/// <summary>dotnet run --project host [--build Free|FreeWithAlphonso|Premium|Custom|CustomWithQuit] [commands.txt]</summary>
 	static int Main(string[] args)
 	{
-		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		List<string> rest = new List<string>(args);
+		int build = rest.IndexOf("--build");
+		if (build >= 0)
+		{
+			ExternalInterfaceHandler.Instance.BuildType = Enum.Parse<eEXTERNAL_Build_Type>(rest[build + 1]);
+			rest.RemoveRange(build, 2);
+		}
+		TextReader input = rest.Count > 0 ? new StreamReader(rest[0]) : Console.In;
 		GameHost.Start();
 		GameHost.Run(input);
 		return 0;

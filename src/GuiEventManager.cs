@@ -166,8 +166,11 @@ public class GuiEventManager : MonoBehaviour
 		GameManager.instance.StartGame();
 	}
 	
+	// The revive popup opens over the menu's turning view, which ReviveScript turns off again when it closes.
 	public void Revive()
 	{
+		GameObject.Find("CameraRotation").GetComponent<Camera>().enabled = true;
+		CameraRotation.instance.enabled = true;
 	}
 	
 	// Leaves the match for the menus.
