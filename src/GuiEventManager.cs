@@ -103,7 +103,7 @@ public class GuiEventManager : MonoBehaviour
 	public void Shop(int totalcoin, string cost)
 	{
 		int price = int.Parse(cost);
-		if (totalcoin >= price && costindex < curentLockTextureFlag.Length && !curentLockTextureFlag[costindex])
+		if (totalcoin >= price)
 		{
 			GUIManager.instance.extraCoins -= price;
 			GUIManager.instance.UpdateNumberOfcoins();
