@@ -57,6 +57,4 @@ static partial class Scenes
 		foreach (Transform child in prefab.transform) child.localPosition += new Vector3(0.49f, -1.37f, 0);
 		return prefab;
 	}
-
-	static GameObject Popup<T>(string name) where T : Component { return Screen<T>(name); }
 }

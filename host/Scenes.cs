@@ -84,11 +84,11 @@ static partial class Scenes
 		game._SubScreen = Manager("SubScreen", screens, "Empty", Empty(), Arcade(), Carousel<BallSelectionManger>("Ball", 3, false),
 			Carousel<OpponentSelectionManger>("Opponent", 3, false), Carousel<AvatarSelectionManger>("Avatar", 6, false),
 			Carousel<MoreCoinsSelectionManger>("Coins", 3, true));
-		game._TapToskipSubscreen = Manager("TapToskipSubscreen", screens, null, Popup<TapToSkip>("TapToskip"));
-		game._GoalMissedPopUpSubScreen = Manager("GoalMissedPopUpSubScreen", screens, null, Popup<GoalPopup>("Goal"), Popup<MissPopup>("Miss"));
-		game._ComboScreenManger = Manager("ComboScreenManger", screens, null, Popup<ComboGenrationPopUp>("ComboPopUp"), Popup<BonusHitScreenManger>("Bonushit"));
-		game._LevelUpScreenManager = Manager("LevelUpScreenManager", screens, null, Popup<LevelUpScreenManager>("LevelUpPopUp"));
-		game._ExtraBallGaenration = Manager("ExtraBallGaenration", screens, null, Popup<ExtraBallScreenManger>("Extraball"));
+		game._TapToskipSubscreen = Manager("TapToskipSubscreen", screens, null, Screen<TapToSkip>("TapToskip"));
+		game._GoalMissedPopUpSubScreen = Manager("GoalMissedPopUpSubScreen", screens, null, Screen<GoalPopup>("Goal"), Screen<MissPopup>("Miss"));
+		game._ComboScreenManger = Manager("ComboScreenManger", screens, null, Screen<ComboGenrationPopUp>("ComboPopUp"), Screen<BonusHitScreenManger>("Bonushit"));
+		game._LevelUpScreenManager = Manager("LevelUpScreenManager", screens, null, Screen<LevelUpScreenManager>("LevelUpPopUp"));
+		game._ExtraBallGaenration = Manager("ExtraBallGaenration", screens, null, Screen<ExtraBallScreenManger>("Extraball"));
 	}
 
 	static ScreenManager Manager(string name, GameObject parent, string first, params GameObject[] screens)

@@ -7,14 +7,8 @@ public class ClassicTests
 	/// <summary>A run that starts on a profile saved by an earlier run.</summary>
 	static Game Saved()
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("fullName", "Ana");
-		PlayerPrefs.SetString("age", "12");
-		PlayerPrefs.SetString("nationality", "Brazil");
-		PlayerPrefs.SetString("totalXp;", "40000");
-		PlayerPrefs.SetString("NumberOfCoins", "750");
-		PlayerPrefs.SetString("xpPercentage", "16");
-		return new Game(first.Prefs);
+		return Game.Saved("fullName", "Ana", "age", "12", "nationality", "Brazil", "totalXp;", "40000", "NumberOfCoins", "750",
+			"xpPercentage", "16");
 	}
 
 	[Fact]

@@ -22,6 +22,14 @@ public class Game
 		Do("wait 200");
 	}
 
+	/// <summary>Starts once so the profile is saved, writes the given saved values into it, and starts again on it.</summary>
+	public static Game Saved(params string[] keysAndValues)
+	{
+		Game first = new Game();
+		for (int i = 0; i < keysAndValues.Length; i += 2) PlayerPrefs.SetString(keysAndValues[i], keysAndValues[i + 1]);
+		return new Game(first.Prefs);
+	}
+
 	public Game Do(params string[] commands)
 	{
 		foreach (string c in commands) GameHost.Command(c);
@@ -64,5 +72,5 @@ public class Game
 
 	public bool Sent(string request) => Log.ToString().Split('\n').Any(l => l.Trim() == "[platform] " + request);
 
-	public static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+	public static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>()[0];
 }

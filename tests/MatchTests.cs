@@ -171,7 +171,7 @@ public class MatchTests
 
 public class MatchRuleTests
 {
-	static Game Career(Game from = null) => new Game(from?.Prefs).Do("tap 1_CareerBtn", "tap PlayButton", "wait 30");
+	static Game Career(Game started = null) => (started ?? new Game()).Do("tap 1_CareerBtn", "tap PlayButton", "wait 30");
 
 	static Game ToGameOver(Game game)
 	{
@@ -211,10 +211,7 @@ public class MatchRuleTests
 	[Fact]
 	public void CoinsUnlockALockedBallAtFiftyAVideoOwedAndNoThanksCloses()
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("totalcoinsinEachGame", "150");
-		PlayerPrefs.SetString("NumberOfCoins", "150");
-		Game game = Career(first);
+		Game game = Career(Game.Saved("totalcoinsinEachGame", "150", "NumberOfCoins", "150"));
 		Vector3 third = Drawn(game, "ballIcon2");
 		game.Do($"tap {third.x} {third.y}", "wait 30");
 		Assert.Equal("100", game.Text("GameRevive(Clone)/CoinText"));
@@ -230,10 +227,7 @@ public class MatchRuleTests
 	[Fact]
 	public void GameOverSendsTheAchievementsItsTotalsReach()
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("totalXp;", "2990");
-		PlayerPrefs.SetString("goalsScored", "49");
-		Game game = Career(first);
+		Game game = Career(Game.Saved("totalXp;", "2990", "goalsScored", "49"));
 		Assert.Equal("Goal", game.Kick(48));
 		game.Skip();
 		ToGameOver(game);
@@ -245,9 +239,7 @@ public class MatchRuleTests
 	[Fact]
 	public void PassingThirtyThousandXpShowsTheLevelUpPopupOnContinue()
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("totalXp;", "29900");
-		Game game = Career(first);
+		Game game = Career(Game.Saved("totalXp;", "29900"));
 		Assert.Equal("Goal", game.Kick(48));
 		game.Skip();
 		ToGameOver(game);
@@ -271,7 +263,7 @@ public class MatchRuleTests
 	{
 		Game first = new Game();
 		PlayerPrefs.SetInt("RattingCount", 3);
-		Game game = ToGameOver(Career(first));
+		Game game = ToGameOver(Career(new Game(first.Prefs)));
 		Assert.False(game.Sent("RateApplication"));
 		game.Do("tap 3_ContinueBtn", "wait 30");
 		ToGameOver(game);

@@ -63,12 +63,7 @@ public class MenuTests
 	[Fact]
 	public void StatsShowThePlayersRecord()
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("MatchedPlayed", "4");
-		PlayerPrefs.SetString("goalsScored", "11");
-		PlayerPrefs.SetString("HighestfreekickScore", "900");
-		PlayerPrefs.SetString("bonusHit", "2");
-		Game game = new Game(first.Prefs).Do("tap 7_StatsBtn");
+		Game game = Game.Saved("MatchedPlayed", "4", "goalsScored", "11", "HighestfreekickScore", "900", "bonusHit", "2").Do("tap 7_StatsBtn");
 		Assert.Equal("4", game.Text("Stats/_CmatchesPlayedValue"));
 		Assert.Equal("11", game.Text("Stats/_CgoalsScoredValue"));
 		Assert.Equal("900", game.Text("Stats/_AFreeKIckHighScoreValue"));

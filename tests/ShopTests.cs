@@ -7,10 +7,7 @@ public class ShopTests
 	/// <summary>A saved profile with coins that matches games already played.</summary>
 	static Game WithCoins(int coins)
 	{
-		Game first = new Game();
-		PlayerPrefs.SetString("totalcoinsinEachGame", coins.ToString());
-		PlayerPrefs.SetString("NumberOfCoins", coins.ToString());
-		return new Game(first.Prefs);
+		return Game.Saved("totalcoinsinEachGame", coins.ToString(), "NumberOfCoins", coins.ToString());
 	}
 
 	[Fact]

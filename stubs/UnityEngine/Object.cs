@@ -44,12 +44,6 @@ namespace UnityEngine
 				if (go.activeInHierarchy) foreach (Component c in go.components) if (c is T t && !c.destroyed) l.Add(t);
 			return l.ToArray();
 		}
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			foreach (GameObject go in Engine.Live())
-				if (go.activeInHierarchy) { T c = go.GetComponent<T>(); if (c) return c; }
-			return null;
-		}
 	}
 
 	public sealed class GameObject : Object
