@@ -57,7 +57,7 @@ public static class GameHost
 	{
 		Engine.QueueInput(p, true);
 		Engine.QueueInput(p, false);
-		Engine.Frames(4);
+		Engine.Frames(8);
 	}
 
 	public static void Swipe(Vector3 from, Vector3 to, int frames)
@@ -101,6 +101,8 @@ public static class GameHost
 		if (GameObject.Find("RewardMobButton")) s.Append("reward button RewardMobButton\n");
 		GameObject ball = GameObject.Find("Football");
 		if (ball && Camera.main) s.Append("ball at ").Append(ball.transform.position).Append(" seen by ").Append(Camera.main.name).Append(" at ").Append(OnScreen(ball.transform.position)).Append('\n');
+		GameObject target = GameObject.Find("BonusTarget(Clone)");
+		if (target && Camera.main) s.Append("bonus target at ").Append(OnScreen(target.transform.position)).Append('\n');
 		if (GameObject.Find("Freekick"))
 			foreach (GameObject region in GameObject.FindGameObjectsWithTag("Region"))
 			{

@@ -72,10 +72,12 @@ public class DataHandler : MonoBehaviour {
 			GuiEventManager.instance.player.playerMiscStatus.penaltyLastScore 			= int.Parse(UpdateDataInDevice("penaltyLastScore",GuiEventManager.instance.player.playerMiscStatus.penaltyLastScore+string.Empty,true));
 			GuiEventManager.instance.player.playerMiscStatus.freKickLastScore			= int.Parse(UpdateDataInDevice("freKickLastScore",GuiEventManager.instance.player.playerMiscStatus.freKickLastScore+string.Empty,true));
 			GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore 		= int.Parse(UpdateDataInDevice("highestPenaltyScore",GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore+string.Empty,true));
+			guiManager.HighestScorPnalty = GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore;
 			GuiEventManager.instance.player.playerMiscStatus.freeKickScored 			= int.Parse(UpdateDataInDevice("freeKickScored",GuiEventManager.instance.player.playerMiscStatus.freeKickScored+string.Empty,true));
 			GuiEventManager.instance.player.playerMiscStatus.freeKickMissed 			= int.Parse(UpdateDataInDevice("freeKickMissed",GuiEventManager.instance.player.playerMiscStatus.freeKickMissed+string.Empty,true));
 			GuiEventManager.instance.player.playerMiscStatus.freeKickscoringpotential 	= int.Parse(UpdateDataInDevice("freeKickscoringpotential",GuiEventManager.instance.player.playerMiscStatus.freeKickscoringpotential+string.Empty,true));
 			GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore 	= int.Parse(UpdateDataInDevice("HighestfreekickScore",GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore+string.Empty,true));
+			guiManager.HighestScorfreKick = GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore;
 			GuiEventManager.instance.player.playerMiscStatus.matchesPlayed 			= int.Parse(UpdateDataInDevice("matchesPlayed",GuiEventManager.instance.player.playerMiscStatus.matchesPlayed+string.Empty,true));
 
 			if (	UpdateDataInDevice("levelpopup1", string.Empty, true) == "1")

@@ -1,7 +1,8 @@
 /*
  * The base of every screen. Init finds the ScreenManager that loaded the screen and hands the
- * screen's items to it. Setting State to Exiting starts the exit: a frame later
- * OnExitAnimationCompleted and then onExitCompleteCallBack are called; entry ends in
+ * screen's items to it. Setting State to Exiting starts the exit: two frames later
+ * OnExitAnimationCompleted and then onExitCompleteCallBack are called, and the screen's manager puts
+ * up the screen that waits for it; entry ends in
  * OnEntryAnimationCompleted. checkUserButtonInput turns the back key into OnBackButton of the
  * screen opened last among those that listen for it.
  */
@@ -69,13 +70,18 @@ public abstract class GUIItemsManager : MonoBehaviour
 		}
 	}
 	
+	// Two frames: what the frame that started the exit works out after it (GUIManager.Gameover) is copied on by
+	// the next frame's OnGUI and Update before the screen that comes next starts.
 	private IEnumerator ExitAnimation()
 	{
+		yield return null;
 		yield return null;
 		meState = eGUI_ITEMS_MANAGER_STATE.Exited;
 		OnExitAnimationCompleted();
 		if (onExitCompleteCallBack != null)
 			onExitCompleteCallBack();
+		if (_screenManager != null)
+			_screenManager.OnScreenExited(this);
 	}
 	
 	void Update()

@@ -640,7 +640,7 @@ public class GUIManager: MonoBehaviour {
             GuiEventManager.instance.player.playerCareerStatus.coinsAvailable = NumberofCoins;
             GuiEventManager.instance.player.playerCareerStatus.totalcoin = NumberofCoins;
             GuiEventManager.instance.player.playerCareerStatus.bonusHit += BonusHit;
-            GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore += HighestScorPnalty;
+            GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore = HighestScorPnalty;
             GuiEventManager.instance.player.playerMiscStatus.TotalPenaltyGoal += statpenaltyScore;
             GuiEventManager.instance.player.playerMiscStatus.penaltiesMissed = PenaltyMissed;
             GuiEventManager.instance.player.playerMiscStatus.penaltyScoringPotential = PenaltyScoringPotial;
@@ -673,7 +673,7 @@ public class GUIManager: MonoBehaviour {
             GuiEventManager.instance.player.playerCareerStatus.coinsAvailable = NumberofCoins;
             GuiEventManager.instance.player.playerCareerStatus.totalcoin = NumberofCoins;
 
-            GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore += HighestScorfreKick;
+            GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore = HighestScorfreKick;
             print(HighestScorfreKick);
             GuiEventManager.instance.player.playerMiscStatus.freeKickScored += stafreekikScore;
             GuiEventManager.instance.player.playerMiscStatus.freeKickMissed = freekickMissed;

@@ -66,9 +66,11 @@ public class GuiEventManager : MonoBehaviour
 	public GameObject bgMusicClone;
 	public Camera cameragui;
 	
+	// The game scene starts at normal speed, whatever a pause left before it was loaded.
 	void Awake()
 	{
 		instance = this;
+		Time.timeScale = 1;
 	}
 	
 	// Points the shop at a category: its prices, its lock flags and the cost of the item at costindex.

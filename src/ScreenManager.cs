@@ -1,8 +1,9 @@
 /*
  * Shows one screen at a time out of the screen prefabs it holds. LoadScreen lets the current screen
- * exit and puts a copy of the named prefab in the scene, named as asked, as a root object: its
- * scripts (RegionSelection) walk the screen's root. userdata and userdata1 carry where a screen was
- * opened from.
+ * exit; once it has exited (a frame or more later, never in the same frame) a copy of the named
+ * prefab is put in the scene, named as asked, as a root object: its scripts (RegionSelection) walk
+ * the screen's root. A manager that shows nothing yet puts the screen up at once. userdata and
+ * userdata1 carry where a screen was opened from.
  */
 using UnityEngine;
 using some;
@@ -16,6 +17,7 @@ public class ScreenManager : MonoBehaviour
 	public string userdata1;
 	
 	private GameObject mCurrentScreen;
+	private string mNextScreen;
 	
 	void Start()
 	{
@@ -25,16 +27,28 @@ public class ScreenManager : MonoBehaviour
 	
 	public void LoadScreen(string screenName)
 	{
-		if (mCurrentScreen != null)
-		{
-			GUIItemsManager current = mCurrentScreen.GetComponent<GUIItemsManager>();
-			if (current != null && current.State != eGUI_ITEMS_MANAGER_STATE.Exited)
-				current.OnExitAnimationCompleted();
-			mCurrentScreen.SetActive(false);
-			Destroy(mCurrentScreen);
-		}
+		mNextScreen = screenName;
+		if (mCurrentScreen == null)
+			ShowNextScreen();
+		else
+			mCurrentScreen.GetComponent<GUIItemsManager>().State = eGUI_ITEMS_MANAGER_STATE.Exiting;
+	}
+	
+	// Called by a screen of this manager once its exit has ended.
+	public void OnScreenExited(GUIItemsManager screen)
+	{
+		if (screen.gameObject != mCurrentScreen)
+			return;
+		Destroy(mCurrentScreen);
 		mCurrentScreen = null;
-		
+		if (mNextScreen != null)
+			ShowNextScreen();
+	}
+	
+	private void ShowNextScreen()
+	{
+		string screenName = mNextScreen;
+		mNextScreen = null;
 		foreach (GameObject screen in _screens)
 		{
 			if (screen == null || screen.name != screenName)

@@ -94,7 +94,7 @@ public class ClassicTests
 		Assert.Equal(480 * 0.16f, GameObject.Find("XpBar").GetComponent<GUITexture>().pixelInset.width, 2);
 		Assert.Contains("Classic/XpLevel [menuLevel1]", game.Screen);
 		Assert.Contains("Classic/XpNext [menuLevel2]", game.Screen);
-		game.Do("wait 100", "tap PlayBtn", "wait 60");
+		game.Do("wait 100", "tap PlayBtn", "wait 56");
 		GUITexture bar = GameObject.Find("LoadingBar").GetComponent<GUITexture>();
 		Assert.Equal(240, bar.pixelInset.width, 0);
 		Assert.DoesNotContain("TapToPlay", game.Screen);

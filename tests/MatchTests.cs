@@ -29,11 +29,16 @@ public class MatchTests
 		Assert.Equal("1", game.Text("GameOver/_GaolValue"));
 		Assert.Equal(xp.ToString(), game.Text("GameOver/_XpGainedValue"));
 		Assert.Equal((xp / 200).ToString(), coins.ToString());
+		Assert.Equal(coins.ToString(), game.Text("GameOver/_RecievedCoinsValue"));
 		Assert.Equal(coins.ToString(), game.Text("GameOver/_TotalCoinsValue"));
+		string required = (30000 - xp).ToString();
+		Assert.Equal(required, game.Text("GameOver/_RequiredXpValue"));
 		game.Do("tap 3_MenuBtn");
 		Assert.Equal(xp.ToString(), game.Text("MainMenu/_TotalXp"));
+		Assert.Equal(required, game.Text("MainMenu/_RequiredXpValue"));
 		Game next = new Game(game.Prefs);
 		Assert.Equal(xp.ToString(), next.Text("MainMenu/_TotalXp"));
+		Assert.Equal(required, next.Text("MainMenu/_RequiredXpValue"));
 		Assert.Equal(coins.ToString(), next.Text("MainMenu/_TotalCoin"));
 		Assert.Empty(Engine.Errors);
 	}
@@ -89,6 +94,8 @@ public class MatchTests
 		Assert.Equal("Goal", game.Kick(48));
 		game.Skip().Do("tap 1_PauseBtn", "tap 1_MenuBtn");
 		Assert.Contains("screen MainScreen: MainMenu", game.Screen);
+		game.Do("tap 1_CareerBtn", "tap PlayButton", "wait 30");
+		Assert.Equal("Goal", game.Kick(48));
 	}
 
 	[Fact]
@@ -98,6 +105,7 @@ public class MatchTests
 		Vector3 ball = GameObject.Find("Football").transform.position;
 		Assert.InRange(ball.x, 0.15f, 0.3f);
 		Assert.InRange(ball.z, -23.1f, -22.9f);
+		Assert.Contains("bonus target at ", game.Screen);
 		GameObject target = ZoomingObject.instance.generatedObject;
 		float x = target.transform.position.x;
 		game.Do("wait 10");
@@ -125,8 +133,10 @@ public class MatchTests
 		game.Skip();
 		for (int i = 0; i < 3; i++) { game.Kick(400); game.Skip(); }
 		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
-		Assert.Contains("[platform] Send_Score 1_", game.Log.ToString());
-		Assert.Contains("sendLiveTileNotify Your Best Score In Penalty Mode Is : " + GUIManager.instance.HighestScorPnalty, game.Log.ToString());
+		string score = game.Text("GameOver/_YourScoreText");
+		Assert.True(int.Parse(score) > 0, score);
+		Assert.True(game.Sent("Send_Score 1_" + score), game.Log.ToString());
+		Assert.True(game.Sent("sendLiveTileNotify Your Best Score In Penalty Mode Is : " + score));
 		Assert.Contains("GameOver/_newHighScore", game.Screen);
 		Assert.Contains("[RewardMob] reward \"1 GOALS\" x 0", game.Log.ToString());
 	}
@@ -140,16 +150,18 @@ public class MatchTests
 		Assert.Contains("region 11 at 278 384 [regionSelected]", game.Screen);
 		Assert.DoesNotContain("[regionSelected]\nregion 05", game.Screen);
 		game.Do("tap 1_PlayBtn", "wait 30");
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < 4; i++)
 		{
 			Vector3 shot = GameObject.Find("Main Camera").transform.position;
 			Assert.InRange(shot.x, -32f, -24f);
 			Assert.InRange(shot.z, -38f, -36f);
-			game.Kick(-400);
+			Assert.Equal(i == 0 ? "Goal" : "Miss", game.Kick(i == 0 ? 0 : -400));
 			game.Skip();
 		}
 		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
-		Assert.Contains("[platform] Send_Score 2_", game.Log.ToString());
+		string score = game.Text("GameOver/_YourScoreText");
+		Assert.True(int.Parse(score) > 0, score);
+		Assert.True(game.Sent("Send_Score 2_" + score), game.Log.ToString());
 	}
 
 	[Fact]
@@ -247,6 +259,29 @@ public class MatchRuleTests
 		game.Do("tap 3_ContinueBtn", "wait 5");
 		Assert.Contains("screen LevelUpScreenManager: LevelUpPopUp", game.Screen);
 		Assert.Contains("LevelUpPopUp/_GaolTextre [_Image0]", game.Screen);
+	}
+
+	[Fact]
+	public void AGoalLeftAloneStaysAGoal()
+	{
+		Game game = Career();
+		Assert.Equal("Goal", game.Kick(68));
+		game.Do("wait 180");
+		Assert.DoesNotContain("Miss", game.Screen);
+		Assert.Equal(3, GuiEventManager.instance.life);
+	}
+
+	[Fact]
+	public void ASavedPenaltyBestIsKeptAndALowerScoreIsNoNewBest()
+	{
+		Game game = Game.Saved("highestPenaltyScore", "900").Do("tap 2_ArcadeBtn", "tap 1_PenaltyBtn", "tap PlayButton", "wait 30");
+		Assert.Equal("Goal", game.Kick(48));
+		game.Skip();
+		ToGameOver(game);
+		Assert.DoesNotContain("sendLiveTileNotify", game.Log.ToString());
+		Assert.DoesNotContain("GameOver/_newHighScore", game.Screen);
+		game.Do("tap 3_MenuBtn", "tap 7_StatsBtn");
+		Assert.Equal("900", game.Text("Stats/_APenaltyHighScoreValue"));
 	}
 
 	[Fact]

@@ -78,8 +78,8 @@ namespace UnityEngine
 			float b = Vector3.Dot(oc, ray.direction), q = oc.sqrMagnitude - WorldRadius * WorldRadius, disc = b * b - q;
 			distance = 0;
 			if (disc < 0) return false;
-			float s = Mathf.Sqrt(disc);
-			distance = -b - s >= 0 ? -b - s : -b + s;
+			// As Unity does, a ray that starts inside the sphere does not hit it.
+			distance = -b - Mathf.Sqrt(disc);
 			return distance >= 0;
 		}
 	}
