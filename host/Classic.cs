@@ -15,8 +15,10 @@ static partial class Scenes
 		Add<FedInFedOut>(Picture("Fade", page, 0.5f, 0.5f, 1, 1).gameObject).speed = 0.005f;
 
 		GUIButtonManager buttons = Add<GUIButtonManager>(page);
-		GameObject profile = ProfilePage(), loading = LoadingPage();
-		buttons.buttons = new[] { PageButton("ProfileBtn", page, 0.1f, profile, loading), PageButton("PlayBtn", page, 0.3f, loading, profile) };
+		// Each page button closes the other pages.
+		GameObject profile = ProfilePage(), play = PlayPage(), loading = LoadingPage(play, profile);
+		buttons.buttons = new[] { PageButton("ProfileBtn", page, 0.1f, 0.35f, profile, loading, play),
+			PageButton("PlayBtn", page, 0.3f, 0.35f, loading, profile, play) };
 
 		ClassicToggle("Volume", page, 0.7f, 0.35f);
 		Toggle lcd = ClassicToggle("Lcd", page, 0.9f, 0.35f);
@@ -59,14 +61,14 @@ static partial class Scenes
 		Add<touchtoGo>(Picture("TapToGo", Obj("Popup"), 0.7f, 0.15f).gameObject);
 	}
 
-	static GUIButton PageButton(string name, GameObject parent, float x, GameObject create, GameObject delete, float y = 0.35f)
+	static GUIButton PageButton(string name, GameObject parent, float x, float y, GameObject create, params GameObject[] delete)
 	{
 		GUIButton button = Add<GUIButton>(Picture(name, parent, x, y).gameObject);
 		button.name = name;
 		button.normalTexture = Blank(name);
 		button.pressedTexture = Blank(name + "Pressed");
 		button.prefabCreate = new[] { create };
-		button.prefabDelete = new[] { delete };
+		button.prefabDelete = delete;
 		return button;
 	}
 
@@ -112,19 +114,19 @@ static partial class Scenes
 	}
 
 	/// <summary>The loading page: the bar fills over two seconds, then TapToPlay fades in and opens the play page.</summary>
-	static GameObject LoadingPage()
+	static GameObject LoadingPage(GameObject play, GameObject profile)
 	{
 		GameObject page = Engine.MakePrefab(Obj("LoadingPage"));
 		LoadingScreen bar = FillBar("LoadingBar", page, 0.5f, 0.3f);
 		bar.isLodingBar = true;
-		GUIButton play = PageButton("TapToPlay", page, 0.9f, PlayPage(), page, 0.15f);
-		bar.taptoPlay = play.GetComponent<GUITexture>();
+		GUIButton tap = PageButton("TapToPlay", page, 0.9f, 0.15f, play, page, profile);
+		bar.taptoPlay = tap.GetComponent<GUITexture>();
 		bar.displayTexture = Picture("Display", page, 0.4f, 0.6f, 0.2f, 0.2f);
 		bar.displayTexture1 = Picture("Display1", page, 0.6f, 0.6f, 0.2f, 0.2f);
 		bar.displayimage = Blanks("display", 11);
 		bar.displayimage1 = Blanks("displayB", 11);
 		bar.loadingtunePref = Spawned("LoadingTune");
-		Add<GUIButtonManager>(page).buttons = new[] { play };
+		Add<GUIButtonManager>(page).buttons = new[] { tap };
 		return page;
 	}
 

@@ -51,6 +51,7 @@ static partial class Scenes
 		ReviveScript revive = Screen<ReviveScript>(name, out GameObject prefab, "CoinsBtn", "FreeVideo", "NoThanks");
 		foreach (string field in new[] { "RemainingValue", "CoinText", "NotEnoughCoins" })
 			typeof(ReviveScript).GetField(field).SetValue(revive, Text(field, prefab).gameObject);
+		revive._CoinsAvailable = Text("_CoinsAvailable", prefab);
 		Fill(revive);
 		revive.NotEnoughCoins.GetComponent<GUIText>().text = "Not enough coins";
 		// ReviveScript puts the popup's root at (-0.49, 0.87), so its content is laid out from there, in the lower half.

@@ -45,13 +45,14 @@ static partial class Scenes
 		events.Menulevel = Blanks("menuLevel", 5);
 		events.level = Blanks("level", 5);
 		events.levelTrophy = Blanks("trophy", 5);
-		events.Avatar = Blanks("avatar", 6);
+		events.Avatar = Blanks("avatar", 7);
 		events.ballCost = new[] { 500, 1000, 1500 };
 		events.opponentCost = new[] { 800, 1600, 2400 };
 		events.avatarCost = new[] { 300, 300, 600, 600, 900, 900 };
 		events.moreCoinPack = new[] { 1000, 5000, 10000 };
 		events.crowdMusicPref = Engine.MakePrefab(Obj("CrowdMusic"));
-		Picture("Background", gui2, 0.5f, 0.5f, 0, 0).gameObject.AddComponent<FullScreenGui>();
+		// FullScreenGui grows the picture to the screen's size from its place: the bottom left corner.
+		Picture("Background", gui2, 0, 0, 0, 0).gameObject.AddComponent<FullScreenGui>();
 		TextField name = Add<TextField>(Obj("FullName", gui2));
 		name.isFullname = true;
 		name.myskin = new GUISkin();
@@ -113,6 +114,8 @@ static partial class Scenes
 		menu._Shop = prefab.transform.Find("3_ShopBtn").GetComponent<GUITexture>();
 		menu._SoccerkitBtn = prefab.transform.Find("4_SoccerkitBtn").GetComponent<GUITexture>();
 		Obj("MainMenuReardMob", prefab);
+		menu.SoundBtn = Obj("SoundBtn", prefab);
+		foreach (string sound in new[] { "Sound_On", "Sound_Off" }) prefab.transform.Find(sound).SetParent(menu.SoundBtn.transform, false);
 		Fill(menu);
 		return prefab;
 	}

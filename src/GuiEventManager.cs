@@ -94,8 +94,11 @@ public class GuiEventManager : MonoBehaviour
 		}
 		else if (name == "MoreCoin")
 		{
+			// A coin pack has nothing to unlock: every pack counts as unlocked.
 			costofItem = moreCoinPack;
 			curentLockTextureFlag = new bool[moreCoinPack.Length];
+			for (int i = 0; i < curentLockTextureFlag.Length; i++)
+				curentLockTextureFlag[i] = true;
 		}
 		if (costindex < costofItem.Length)
 			cost = costofItem[costindex];

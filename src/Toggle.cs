@@ -135,7 +135,7 @@ public class Toggle : MonoBehaviour
 		
 		if (name == "ChangeBall")
         {
-            BallSelection ba = GameObject.Find("Football").GetComponent<BallSelection>();
+            BallSelection ba = GameObject.Find("Football") == null ? null : GameObject.Find("Football").GetComponent<BallSelection>();
 			
             if (ba == null)
             {

@@ -43,7 +43,7 @@ public class scrollTouch : MonoBehaviour {
 
 		isScale = true;
 
-		for(int i=0;i< guiTexture.Length-1;i++){
+		for(int i=0;i< guiTexture.Length;i++){
 
 			if(GuiEventManager.instance.curentLockTextureFlag[i] == true){
 				guiTexture [i].transform.GetChild (0).GetComponent<GUITexture>().enabled = false;

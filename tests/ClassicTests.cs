@@ -29,6 +29,10 @@ public class ClassicTests
 		Assert.Contains("picture LoadingPage(Clone)/LoadingBar", game.Screen);
 		Assert.DoesNotContain("ProfilePage(Clone)", game.Screen);
 		Assert.Equal("PlayBtn", GuiEventManager.instance.ButtonName);
+		// Outside a match ChangeBall does nothing; a second round leaves one play page.
+		game.Do("wait 130", "tap TapToPlay", "tap ChangeBall", "tap ProfileBtn", "tap PlayBtn", "wait 130",
+			"tap TapToPlay");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<TextureManager>(), t => t.name == "PlayPage(Clone)");
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -227,6 +227,7 @@ public class MatchRuleTests
 		Vector3 third = Drawn(game, "ballIcon2");
 		game.Do($"tap {third.x} {third.y}", "wait 30");
 		Assert.Equal("100", game.Text("GameRevive(Clone)/CoinText"));
+		Assert.Equal("150", game.Text("GameRevive(Clone)/_CoinsAvailable"));
 		game.Do("tap NoThanks");
 		Assert.DoesNotContain("GameRevive(Clone)", game.Screen);
 		game.Do("tap 1_SelectBallBtn", "wait 30", $"tap {third.x} {third.y}", "wait 30", "tap CoinsBtn", "wait 5");

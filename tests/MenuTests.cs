@@ -40,6 +40,26 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheFreeWithAlphonsoBuildHidesTheMenusSoundButtons()
+	{
+		ExternalInterfaceHandler.Instance.BuildType = eEXTERNAL_Build_Type.FreeWithAlphonso;
+		try { Assert.DoesNotContain("Sound_O", new Game().Screen); }
+		finally { ExternalInterfaceHandler.Instance.BuildType = eEXTERNAL_Build_Type.Free; }
+	}
+
+	[Fact]
+	public void TheLastAvatarCanBeChosenOnceBought()
+	{
+		Game game = new Game();
+		GuiEventManager.instance.lockAvatarTextureflag[5] = true;
+		game.Do("tap 1_CareerBtn", "tap 3_NextAvatarsBtn", "tap 3_NextAvatarsBtn", "tap 3_NextAvatarsBtn", "tap 3_NextAvatarsBtn",
+			"tap 3_NextAvatarsBtn", "tap 3_NextAvatarsBtn");
+		Assert.Equal(6, GuiEventManager.instance.avatarIndex);
+		Assert.Contains("Classic/ClassicAvatar [avatar6]", game.Screen);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void AnUnlockedOpponentSetsTheGoalkeepersCountry()
 	{
 		Game game = new Game();

@@ -41,6 +41,16 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void TheLastBallBoughtShowsNoLockWhenItsTabOpensAgain()
+	{
+		Game game = WithCoins(1500).Do("tap 3_ShopBtn", "swipe 700 350 300 350 8", "wait 30", "swipe 700 350 300 350 8", "wait 30", "tap 2_BuyBtn");
+		Assert.True(GuiEventManager.instance.lockBallTextureflag[2]);
+		game.Do("tap 2_AvatarsBtn", "tap 2_BallBtn");
+		Assert.Contains("Ball/BallItem2", game.Screen);
+		Assert.DoesNotContain("BallItem2/Lock", game.Screen);
+	}
+
+	[Fact]
 	public void TooFewCoinsBuyNothing()
 	{
 		Game game = WithCoins(400).Do("tap 3_ShopBtn");
@@ -55,6 +65,8 @@ public class ShopTests
 	public void CoinsFromTheStoreComeOnlyWhenPaid()
 	{
 		Game game = new Game().Do("tap CoinShop", "tap 2_BuyCoins");
+		Assert.Contains("Coins/CoinsItem0", game.Screen);
+		Assert.DoesNotContain("/Lock", game.Screen);
 		Assert.True(game.Sent("InAppConsumable 0"));
 		Assert.Equal("0", game.Text("ShopScreen/_CoinsAvailable"));
 		Phone.StorePaid = true;

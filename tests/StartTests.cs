@@ -68,6 +68,7 @@ public class StartTests
 		Assert.Equal(426f * 768 / 320 / 1024, gui.rect.width, 4);
 		Assert.Equal(0f, gui.rect.x);
 		Assert.Equal(new Rect(0, 0, 1024, 768), GameObject.Find("GUI2/Background").GetComponent<GUITexture>().pixelInset);
+		Assert.Contains("picture GUI2/Background", game.Screen);
 		Assert.Equal(60, Application.targetFrameRate);
 		Assert.Equal(60f, Game.Find<FPS>().fps, 0);
 		Assert.Equal(512f, Game.Find<ResolutionHelper>().getRelX(512));
