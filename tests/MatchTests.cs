@@ -134,8 +134,8 @@ public class MatchTests
 		for (int i = 0; i < 3; i++) { game.Kick(400); game.Skip(); }
 		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
 		string score = game.Text("GameOver/_YourScoreText");
-		Assert.True(int.Parse(score) > 0, score);
-		Assert.True(game.Sent("Send_Score 1_" + score), game.Log.ToString());
+		Assert.True(int.Parse(score) > 0);
+		Assert.True(game.Sent("Send_Score 1_" + score));
 		Assert.True(game.Sent("sendLiveTileNotify Your Best Score In Penalty Mode Is : " + score));
 		Assert.Contains("GameOver/_newHighScore", game.Screen);
 		Assert.Contains("[RewardMob] reward \"1 GOALS\" x 0", game.Log.ToString());
@@ -160,8 +160,8 @@ public class MatchTests
 		}
 		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
 		string score = game.Text("GameOver/_YourScoreText");
-		Assert.True(int.Parse(score) > 0, score);
-		Assert.True(game.Sent("Send_Score 2_" + score), game.Log.ToString());
+		Assert.True(int.Parse(score) > 0);
+		Assert.True(game.Sent("Send_Score 2_" + score));
 	}
 
 	[Fact]
