@@ -104,7 +104,7 @@ public class BallSelection : MonoBehaviour {
 			GUI.DrawTexture (position,textImage[i],ScaleMode.StretchToFill,true,10.0f);
 		}
 		
-		if (isButtonActive && Input.GetMouseButtonDown(0) || Input.anyKey)
+		if (isButtonActive && (Input.GetMouseButtonDown(0) || Input.anyKey))
 		{
 			int selectedBall = -1;
 			for (int i = 0; i < texturePos.Length; i++)

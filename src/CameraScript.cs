@@ -87,8 +87,8 @@ public class CameraScript : GUIItemsManager {
 		if(flag)
 		{
 			ball = obj;
-			leftPoint = target.position + (netLength/2)*Vector3.left;
-			rightPoint = target.position + (netLength/2)*Vector3.right;
+			leftPoint = target.position + (netLength/2f)*Vector3.left;
+			rightPoint = target.position + (netLength/2f)*Vector3.right;
 			centerOnScreen = GetComponent<Camera>().WorldToScreenPoint(target.position);
 			transform.parent.GetComponent<Camera>().enabled = false;
 			GetComponent<Camera>().enabled = true;

@@ -40,7 +40,7 @@ public class DataHandler : MonoBehaviour {
 			
 			GuiEventManager.instance.player.playerCareerStatus.currentLevel  		= UpdateDataInDevice("currentLevel",GuiEventManager.instance.player.playerCareerStatus.currentLevel+string.Empty,true);
 			GuiEventManager.instance.player.playerCareerStatus.MatchedPlayed 		= int.Parse(UpdateDataInDevice("MatchedPlayed",GuiEventManager.instance.player.playerCareerStatus.MatchedPlayed+string.Empty,true));
-			UpdateDataInDevice("currentgoal",GuiEventManager.instance.player.playerCareerStatus.currentgoal+string.Empty,false);
+			GuiEventManager.instance.player.playerCareerStatus.currentgoal 			= int.Parse(UpdateDataInDevice("currentgoal",GuiEventManager.instance.player.playerCareerStatus.currentgoal+string.Empty,true));
 			GuiEventManager.instance.player.playerCareerStatus.goalsScored 			= int.Parse(UpdateDataInDevice("goalsScored",GuiEventManager.instance.player.playerCareerStatus.goalsScored+string.Empty,true));
 			GuiEventManager.instance.player.playerCareerStatus.goalsMissed 			= int.Parse(UpdateDataInDevice("goalsMissed",GuiEventManager.instance.player.playerCareerStatus.goalsMissed+string.Empty,true));
 			GuiEventManager.instance.player.playerCareerStatus.scoringPotential 		= int.Parse(UpdateDataInDevice("scoringPotential",GuiEventManager.instance.player.playerCareerStatus.scoringPotential+string.Empty,true));

@@ -372,7 +372,7 @@ public class FlickHandler : MonoBehaviour
           
     }
   
-	void FixedUpdate () {
+	void Update () {
 	    if (_flickItemGO == null) {
 	        return;
 	    }

@@ -462,7 +462,7 @@ public class Football : MonoBehaviour {
 			ContactPoint contact = collision.contacts[0];
 			hitPoint = contact.point;
 			goalkeeepercollision = true;
-			Vector3 planedir = (GameObject.Find ("GenerationPoint").transform.position - hit.point).normalized;
+			Vector3 planedir = (GameObject.Find ("GenerationPoint").transform.position - hitPoint).normalized;
 			planedir.y = 0.0f;
 			eventmanager.rotateddir = eventmanager.rotateddir - 2f * (Vector3.Dot (eventmanager.rotateddir, planedir)) * planedir;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity - 2f * (Vector3.Dot (GetComponent<Rigidbody> ().velocity, planedir)) * planedir;

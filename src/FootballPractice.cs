@@ -44,9 +44,9 @@ public class FootballPractice : MonoBehaviour {
 	
 		if (velocityCotrol) {
 			if (turnValue > 0) {
-				turnValue = turnValue - reductionFactor * Time.deltaTime;
+				turnValue = Mathf.Max(0, turnValue - reductionFactor * Time.deltaTime);
 			} else if (turnValue < 0) {
-				turnValue = turnValue + reductionFactor * Time.deltaTime;
+				turnValue = Mathf.Min(0, turnValue + reductionFactor * Time.deltaTime);
 			} else {
 				turnValue = 0;
 			}

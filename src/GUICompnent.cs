@@ -49,6 +49,7 @@ public class GUICompnent : MonoBehaviour{
         GUILayout.Space(10);
         GUILayout.BeginHorizontal();
         GUILayout.Label("MATCHES PLAYED:");
+        GUILayout.Label(GuiEventManager.instance.player.playerCareerStatus.MatchedPlayed.ToString());
         GUILayout.EndHorizontal();
         GUILayout.Space(10);
         GUILayout.BeginHorizontal();

@@ -206,7 +206,7 @@ public class GUIManager: MonoBehaviour {
         if (Germanygoal >= 10) {
             Achievements.instance.germany = true;
         }
-        if (Brazilgoal > 10) {
+        if (Brazilgoal >= 10) {
             Achievements.instance.brazil = true;
         }
     }

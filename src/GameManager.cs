@@ -100,6 +100,7 @@ public class GameManager : MonoBehaviour
     public int MinDistance;
     public float TimeSpentcar;
     public float TimeSpentprac;
+    private float modeStartTime;
     public List<int> saveAccPoint = new List<int>();
     public List<int> saveDistance = new List<int>();
     public List<SelectedRegionDetail> selectedRegionDetailList = new List<SelectedRegionDetail>();
@@ -166,6 +167,7 @@ public class GameManager : MonoBehaviour
         GameObject.Find("CameraRotation").GetComponent<CameraRotation>().enabled = false;
         guiManager.enabled = true;
         MainCamera.GetComponent<Camera>().enabled = true;
+        modeStartTime = Time.time;
 
         switch (selectedGame.gameMode)
         {
@@ -461,7 +463,7 @@ public class GameManager : MonoBehaviour
 
         for (int i = 0; i <= saveAccPoint.Count - 1; i++)
         {
-            smallestAccPoint = saveAccPoint[0];
+            if (i == 0) smallestAccPoint = saveAccPoint[0];
             if (saveAccPoint[i] > highestAccPoint)
             {
                 highestAccPoint = saveAccPoint[i];
@@ -484,7 +486,7 @@ public class GameManager : MonoBehaviour
         FlickHandler.instance.gamestart = true;
         for (int i = 0; i <= saveDistance.Count - 1; i++)
         {
-            MinDistance = -saveDistance[0];
+            if (i == 0) MinDistance = -saveDistance[0];
             if (-saveDistance[i] > MaxDistance)
             {
                 MaxDistance = -saveDistance[i];
@@ -564,11 +566,11 @@ public class GameManager : MonoBehaviour
     {
         if (Careertime)
         {
-            TimeSpentcar = Mathf.Floor(Time.time / 60);
+            TimeSpentcar = Mathf.Floor((Time.time - modeStartTime) / 60);
         }
         if (Practicetime)
         {
-            TimeSpentprac = Mathf.Floor(Time.time / 60);
+            TimeSpentprac = Mathf.Floor((Time.time - modeStartTime) / 60);
         }
 
     }

@@ -26,9 +26,10 @@ public class SafeMode : MonoBehaviour {
 	IEnumerator Delay(float time) {
 		print (footballsafeMode.transform.position);
 		Vector3 horizontalDir=(goalPost.position- Vector3.up*0.9f-footballsafeMode.transform.position).normalized;
-		Vector3 inclineDir=(goalPost.position+new Vector3(Random.Range(-4f,4f),Random.Range(4f,6f),goalPost.position.z)-footballsafeMode.transform.position).normalized;
+		Vector3 aimPoint=goalPost.position+new Vector3(Random.Range(-4f,4f),Random.Range(4f,6f),0);
+		Vector3 inclineDir=(aimPoint-footballsafeMode.transform.position).normalized;
 		float angleofInclination=Vector3.Angle(horizontalDir,inclineDir);
-		float rangeValue=Vector3.Distance(goalPost.position+ new Vector3(Random.Range(-4f,4f),Random.Range(4f,6f),goalPost.position.z),footballsafeMode.transform.position);
+		float rangeValue=Vector3.Distance(aimPoint,footballsafeMode.transform.position);
 		float NumeratorSpeed=rangeValue*Mathf.Abs(Physics.gravity.y)*Mathf.Cos(angleofInclination*Mathf.Deg2Rad)*Mathf.Cos(angleofInclination*Mathf.Deg2Rad);
 		float DenominatorSpeed=Mathf.Sin((2*(angleofInclination+angleAlpha)-angleofInclination)*Mathf.Deg2Rad)-Mathf.Sin((angleofInclination)*Mathf.Deg2Rad);
 		float speedValue=Mathf.Sqrt(NumeratorSpeed/DenominatorSpeed);

@@ -32,8 +32,7 @@ public class Tap : MonoBehaviour
 		              mouseUpdate = new Vector3(touch.position.x -ResizingViewport.instance.tempRect.x * Screen.width , touch.position.y ,0);
 				       if(GetComponent<GUITexture>().HitTest(mouseUpdate, Camera.main))
 				        {
-				        	 // Nothing in this class resets beginPressed, so the begin-inside
-				        	 // check applies only until the first press that starts inside.
+				        	 // Cleared at each release, so every tap must begin inside.
 				        	 beginPressed = true;
 				        }
 		        } else if(touch.phase == TouchPhase.Ended) {
@@ -46,6 +45,7 @@ public class Tap : MonoBehaviour
 				        	 isBeingPressed = true;
 				        	 MySoccerKit.instance.ChangeTexture(gameObject.name);
 				        }
+				       beginPressed = false;
 		        }
 		    }
 		 }
@@ -74,6 +74,7 @@ public class Tap : MonoBehaviour
 				                  
 				                   }
 				          
+				       beginPressed = false;
 				        }
         		
         }

@@ -52,8 +52,8 @@ public class ClassicTests
 		Assert.False(CameraRotation.instance.enabled);
 		Assert.Contains("Classic/LcdContent [LcdPicture]", game.Screen);
 
-		// In a career match the play page shows three lives; ChangeBall opens the ball menu, and the same press,
-		// read by the menu as a press outside its balls, closes it again.
+		// In a career match the play page shows three lives; ChangeBall opens the ball menu, which takes no press
+		// until it has opened, so the same press does not close it again.
 		game.Do("wait 100", "tap 1_CareerBtn", "tap PlayButton", "wait 20", "tap PlayBtn", "wait 130", "tap TapToPlay");
 		Assert.Contains("PlayPage(Clone)/Ball2 [BallLeft]", game.Screen);
 		Assert.Contains("PlayPage(Clone)/Ball3 [BallLost]", game.Screen);
@@ -63,8 +63,8 @@ public class ClassicTests
 		Assert.True(menu.enabled);
 		Assert.Contains("drawn ballIcon0", game.Screen);
 		game.Do("wait 30");
-		Assert.False(menu.enabled);
-		Assert.DoesNotContain("drawn ballIcon0", game.Screen);
+		Assert.True(menu.isButtonActive);
+		Assert.Contains("drawn ballIcon0", game.Screen);
 		Assert.Empty(Engine.Errors);
 	}
 

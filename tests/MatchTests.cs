@@ -326,6 +326,65 @@ public class MatchRuleTests
 	}
 
 	[Fact]
+	public void AKickIsSeenWhenThePhysicsStepIsLongerThanAFrame()
+	{
+		for (int offset = 0; offset < 2; offset++)
+		{
+			Game game = Career().Do("wait " + offset);
+			Time.fixedDeltaTime = 1f / 30;
+			game.Do("swipe 512 78 560 400 8");
+			Assert.Equal(eFLICK_STATUS.CapturingSwing, FlickHandler.instance.meFlickStatus);
+		}
+	}
+
+	[Fact]
+	public void GameOverKeepsTheLowestAccuracyAndTheShortestDistanceOfAllShots()
+	{
+		Game game = Career();
+		GameManager.instance.saveAccPoint.AddRange(new[] { 80, 30, 90 });
+		int shortest = int.MaxValue;
+		for (int i = 0; i < 3; i++)
+		{
+			shortest = System.Math.Min(shortest, int.Parse(game.Text("GamePlay/_DistanceValue")));
+			game.Kick(400);
+			game.Skip();
+		}
+		Assert.True(game.WaitFor("screen MainScreen: GameOver"));
+		Assert.Equal(30f, GuiEventManager.instance.player.playerCareerStatus.lowestAccuracy);
+		Assert.Equal(shortest, GuiEventManager.instance.player.playerCareerStatus.minimumDistance);
+	}
+
+	[Fact]
+	public void TimeInCareerCountsFromTheMatchStartNotFromBoot()
+	{
+		ToGameOver(Career(new Game().Do("wait 3700")));
+		Assert.Equal(0f, GuiEventManager.instance.player.playerCareerStatus.timeSpentInCareer);
+	}
+
+	[Fact]
+	public void SafeModeAimsAtAPointAtItsGoalsDepthWithTheSpeedForThatPoint()
+	{
+		Career();
+		GameObject ball = GameObject.Find("Football");
+		Transform goal = new GameObject("FarGoal").transform;
+		goal.position = new Vector3(0, 0.2f, 20);
+		SafeMode auto = new GameObject("SafeMode").AddComponent<SafeMode>();
+		auto.footballsafeMode = ball;
+		auto.goalPost = goal;
+		auto.angleAlpha = 10;
+		Vector3 from = ball.transform.position;
+		Rigidbody body = ball.GetComponent<Rigidbody>();
+		for (int i = 0; i < 90 && body.velocity.z < 1; i++) Engine.Frames(1);
+		Vector3 v = body.velocity;
+		Vector3 aim = from + v * ((goal.position.z - from.z) / v.z);
+		Assert.InRange(aim.y - goal.position.y, 4f, 6f);
+		float incline = Vector3.Angle((goal.position - Vector3.up * 0.9f - from).normalized, v.normalized);
+		float cos = Mathf.Cos(incline * Mathf.Deg2Rad);
+		float speed = Mathf.Sqrt(Vector3.Distance(aim, from) * 9.81f * cos * cos / (Mathf.Sin((incline + 20) * Mathf.Deg2Rad) - Mathf.Sin(incline * Mathf.Deg2Rad)));
+		Assert.Equal(speed, v.magnitude, 2);
+	}
+
+	[Fact]
 	public void SafeModeKicksTheBallAtTheGoalAndPlacesANewOne()
 	{
 		Game game = Career();

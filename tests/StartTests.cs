@@ -44,7 +44,9 @@ public class StartTests
 		PlayerPrefs.SetString("NumberOfCoins", "750");
 		PlayerPrefs.SetString("xpPercentage", "16");
 		PlayerPrefs.SetInt("RequiredXpValue", 40000);
+		PlayerPrefs.SetString("currentgoal", "7");
 		Game next = new Game(first.Prefs);
+		Assert.Equal("7", PlayerPrefs.GetString("currentgoal"));
 		Assert.Equal("40000", next.Text("MainMenu/_TotalXp"));
 		Assert.Equal("750", next.Text("MainMenu/_TotalCoin"));
 		Assert.Equal("40000", next.Text("MainMenu/_RequiredXpValue"));
