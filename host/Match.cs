@@ -96,7 +96,7 @@ static partial class Scenes
 		aimer.objectprefab = target;
 		aimer.enabled = false;
 
-		GUITexture tutorial = Picture("Tutorial", (GameObject)null, 0.5f, 0.2f, 0.05f, 0.05f);
+		GUITexture tutorial = Picture("Tutorial", null, 0.5f, 0.2f, 0.05f, 0.05f);
 		Add<TextureScrpt>(tutorial.gameObject).tex = tutorial;
 		flick.tutorial = tutorial.gameObject;
 		Obj("football shadow", pitch, null, 0, Ground, 0);

@@ -16,7 +16,7 @@ public class AvatarSelectionManger : GUIItemsManager
     }
     public override void OnEntryAnimationCompleted()
     {
-        ((scrollTouch)scrollTouch.instance).enabled = true;
+        scrollTouch.instance.enabled = true;
         ShopScreenManager.instance.ChkForBuyBtnActivation();
     }
     public override void OnSelectedEvent(GUIItem item)

@@ -149,7 +149,7 @@ public class GUIButtonAnimation : MonoBehaviour {
 					// The first child must carry a GUIButtonAnimation. After a frame it is moved
 					// up to this element's parent and set to slide from here to gap units below at
 					// speed 0.01.
-					GUIButtonAnimation anim = (GUIButtonAnimation)child.GetComponent<GUIButtonAnimation>();
+					GUIButtonAnimation anim = child.GetComponent<GUIButtonAnimation>();
 					
 					anim.enabled = true;
 					yield return new WaitForEndOfFrame ();

@@ -183,7 +183,7 @@ public class Goalkeeper : MonoBehaviour
 			}
 			else if (x > 2f)
 			{
-				if ((int)countrygoalkeeper == 0)
+				if (countrygoalkeeper == CountryGoalkeeper.germany)
 				{
 					CurrentState = (PlayerState)Random.Range(4, 7);
 				}
@@ -243,7 +243,7 @@ public class Goalkeeper : MonoBehaviour
 			}
 			else if (x < -2f)
 			{
-				if ((int)countrygoalkeeper == 0)
+				if (countrygoalkeeper == CountryGoalkeeper.germany)
 				{
 					CurrentState = (PlayerState)Random.Range(8, 11);
 				}

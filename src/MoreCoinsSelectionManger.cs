@@ -13,7 +13,7 @@ public class MoreCoinsSelectionManger : GUIItemsManager
     }
     public override void OnEntryAnimationCompleted()
     {
-        ((scrollTouch)scrollTouch.instance).enabled = true;
+        scrollTouch.instance.enabled = true;
         ShopScreenManager.instance.ChkForBuyBtnActivation();
     }
     public override void OnSelectedEvent(GUIItem item)
