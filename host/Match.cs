@@ -29,7 +29,7 @@ static partial class Scenes
 		return go;
 	}
 
-	static void Match(GameObject prefabs, GameManager game, GUIManager gui, EventManager events, GuiEventManager guiEvents)
+	static void Match(GameObject prefabs, GameManager game, GUIManager gui, EventManager eventManager, GuiEventManager guiEvents)
 	{
 		GameObject pitch = Obj("Pitch");
 		Box("Ground", pitch, "base", new Vector3(0, Ground - 0.5f, -30), new Vector3(160, 1, 160));
@@ -112,12 +112,12 @@ static partial class Scenes
 		game.PracticeGamePlaypref = Spawned("PracticeGamePlay");
 		game.netPrefab = Spawned("NetPrefab");
 		game.MainCamera = mainCamera;
-		events.goalPost = centre.transform;
-		events.goalpostmidPont = centre.transform;
+		eventManager.goalPost = centre.transform;
+		eventManager.goalpostmidPont = centre.transform;
 		// The ball the menus look at; the match makes its own.
 		GameObject menuBall = Obj("MenuBall", pitch, null, 0, Ground + 0.15f, -11);
 		Add<Rigidbody>(menuBall).isKinematic = true;
-		gui.footBall = events.footBall = goalkeeper.football = menuBall;
+		gui.footBall = eventManager.footBall = goalkeeper.football = menuBall;
 		LevelManager level = GameObject.Find("GameController").GetComponent<LevelManager>();
 		level.GoalKeeper = keeper.transform;
 		level.GoalkeeperParent = keeper.transform;

@@ -82,11 +82,11 @@ public class CameraScript : GUIItemsManager {
 		}//end of startflag
 	
 	}
-	public void SwitchCamera(Transform obj,bool flag)
+	public void SwitchCamera(Transform football,bool followBall)
 	{
-		if(flag)
+		if(followBall)
 		{
-			ball = obj;
+			ball = football;
 			leftPoint = target.position + (netLength/2f)*Vector3.left;
 			rightPoint = target.position + (netLength/2f)*Vector3.right;
 			centerOnScreen = GetComponent<Camera>().WorldToScreenPoint(target.position);

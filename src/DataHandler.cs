@@ -229,13 +229,13 @@ public class DataHandler : MonoBehaviour {
 			}
 		}
 	}
-	public string UpdateDataInDevice(string key,string id,bool isFromDevice)
+	public string UpdateDataInDevice(string key,string value,bool isFromDevice)
 	{
 		if(isFromDevice	){
 			return PlayerPrefs.GetString(key);
 		}
 		else{
-			PlayerPrefs.SetString(key,id);
+			PlayerPrefs.SetString(key,value);
 		}
 		return string.Empty;
 	}

@@ -171,7 +171,7 @@ public class FlickHandler : MonoBehaviour
                         
 		                GetAngle();
 		                float speed = GetSpeed(swipeDist);
-		                float temp = -1200;
+		                float baseSpeed = -1200;
 		                mvWorldAngle.y = -0.28f  + mvWorldAngle.y * 0.6f;
 		                if(swipeDist > 300 && mvWorldAngle.y < -0.176 ) {
 		                    mvWorldAngle.y = -0.2f;
@@ -183,20 +183,20 @@ public class FlickHandler : MonoBehaviour
 		                    
                             case 0:
 				                _flickItemGO .GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-				                speed = temp + (2 * speed);
+				                speed = baseSpeed + (2 * speed);
 				                break;
                             case 1:
                             _flickItemGO.GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-							speed = temp + (3.5f * speed);
+							speed = baseSpeed + (3.5f * speed);
                              break;
                             case 2:
                             _flickItemGO.GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-                            speed = temp + (2f * speed);
+                            speed = baseSpeed + (2f * speed);
                             _flickItemGO.GetComponent<FlickItemHandler>().swingIndex = 1;
                             break;
                             case 3:
                             _flickItemGO.GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-                            speed = temp + (1.2f * speed);
+                            speed = baseSpeed + (1.2f * speed);
 		                    mvWorldAngle.y = -0.16f;
                             if (swipeDist > 300 && mvWorldAngle.y < -0.17)
                             {
@@ -233,14 +233,14 @@ public class FlickHandler : MonoBehaviour
 		{
 			if(Input.touchCount == 1) 
 			{
-				Vector3 mvTouchMove = Input.mousePosition;
-				if(new Vector2(mvTouchMove.x - mvTouchStart.x, mvTouchMove.y - mvTouchStart.y).y < 0) {
+				Vector3 touchMove = Input.mousePosition;
+				if(new Vector2(touchMove.x - mvTouchStart.x, touchMove.y - mvTouchStart.y).y < 0) {
 					meFlickStatus = eFLICK_STATUS.Ildle;
 	               	mbValidFlickFound = false;
 				 return; 
 				}
 				
-				if(mvTouchMove.x < 10 || mvTouchMove.x  < 225)
+				if(touchMove.x < 10 || touchMove.x  < 225)
 				{
 					meFlickStatus = eFLICK_STATUS.Ildle;
 	               	mbValidFlickFound = false;
@@ -249,7 +249,7 @@ public class FlickHandler : MonoBehaviour
 	 
 	            if(Input.GetMouseButton(0)) {
 	            	
-		              if(Mathf.Abs(mvTouchMove.y - mvTouchStart.y) < _iComfortZone) {
+		              if(Mathf.Abs(touchMove.y - mvTouchStart.y) < _iComfortZone) {
 			            mbValidFlickFound = false;
 	    		            
 		            } else {
@@ -270,16 +270,16 @@ public class FlickHandler : MonoBehaviour
 	                if(_flickItemGO == null) {
 		                return;
 	            }
-	        	    float swipeDist = new Vector2(mvTouchMove.x - mvTouchStart.x, mvTouchMove.y - mvTouchStart.y).magnitude;
+	        	    float swipeDist = new Vector2(touchMove.x - mvTouchStart.x, touchMove.y - mvTouchStart.y).magnitude;
 		            if( swipeDist < _iComfortZone) {
 			            mbValidFlickFound = false;
     	            } 
 	                if(mbValidFlickFound && swipeDist > _iComfortZone) {
-		                mvTouchEnd = mvTouchMove;
+		                mvTouchEnd = touchMove;
                         
 		                GetAngle();
 		                float speed = GetSpeed(swipeDist);
-		                float temp = -1200;
+		                float baseSpeed = -1200;
 		                mvWorldAngle.y = -0.28f  + mvWorldAngle.y * 0.6f;
 		                if(swipeDist > 500 && mvWorldAngle.y < -0.176 ) {
 		                    mvWorldAngle.y = -0.2f;
@@ -291,20 +291,20 @@ public class FlickHandler : MonoBehaviour
 		                    
                             case 0:
 				                _flickItemGO .GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-				                speed = temp + (2 * speed);
+				                speed = baseSpeed + (2 * speed);
 				                break;
                             case 1:
                             _flickItemGO .GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-			                speed = temp + (3.5f * speed);
+			                speed = baseSpeed + (3.5f * speed);
                              break;
                             case 2:
                             _flickItemGO .GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-                            speed = temp + (2f * speed);
+                            speed = baseSpeed + (2f * speed);
                             _flickItemGO.GetComponent<FlickItemHandler>().swingIndex = 1;
                             break;
                             case 3:
                             _flickItemGO .GetComponent<Renderer>().material.SetTexture("_MainTex", GameManager.instance.ballsTexture[ballIndex]);
-                            speed = temp + (1.2f * speed);
+                            speed = baseSpeed + (1.2f * speed);
 		                    mvWorldAngle.y = -0.16f;
                             if (swipeDist > 300 && mvWorldAngle.y < -0.17)
                             {

@@ -18,9 +18,9 @@ public class FlickItemHandler : MonoBehaviour
 	{
 		meFlickItemState = eFLICK_ITEM_STATE.readyForFlick;
 		transform.RotateAround(new Vector3(1,0,0),-50); //x =-50
-        GameObject temp = GameObject.Find("Football");
-        if( temp != null) {
-            _posForFlick = temp.transform.position;
+        GameObject football = GameObject.Find("Football");
+        if( football != null) {
+            _posForFlick = football.transform.position;
         }  
 	}
 	

@@ -19,7 +19,7 @@ public class GUIButtonManager : MonoBehaviour
 	
 	public GUIButton[] buttons;
 	
-	int x;
+	int pressedIndex;
 	
 	GuiEventManager eventManager;
 	
@@ -108,12 +108,12 @@ public class GUIButtonManager : MonoBehaviour
 				}
 			}
 			
-			x = buttonIndex;
+			pressedIndex = buttonIndex;
 		
 			//changing menu as per button choosen
 			
 		
-			eventManager.EventHandler( buttons[x].prefabCreate,buttons[x].prefabDelete, buttons[x].name, x);
+			eventManager.EventHandler( buttons[pressedIndex].prefabCreate,buttons[pressedIndex].prefabDelete, buttons[pressedIndex].name, pressedIndex);
 			
 			if(buttons[buttonIndex].tapOnce)
 			{
@@ -124,7 +124,7 @@ public class GUIButtonManager : MonoBehaviour
 			buttons[buttonIndex].IsBeingPressed = false;
 			
 			
-			StartCoroutine (DestroyObject (1f));
+			StartCoroutine (Wait (1f));
 		
 			return buttonIndex;
 		}
@@ -133,7 +133,7 @@ public class GUIButtonManager : MonoBehaviour
 	}
 	
 	
-	IEnumerator DestroyObject (float time)
+	IEnumerator Wait (float time)
 	{
 		yield return new WaitForSeconds (time);
 	}

@@ -453,8 +453,8 @@ public class GameManager : MonoBehaviour
         }
         if (selectedRegionDetailList.Count > 0)
         {
-            int val = UnityEngine.Random.Range(0, selectedRegionDetailList.Count);
-            levelManager.Position(selectedRegionDetailList[val].selectedArray[0], selectedRegionDetailList[val].selectedArray[1]);
+            int regionIndex = UnityEngine.Random.Range(0, selectedRegionDetailList.Count);
+            levelManager.Position(selectedRegionDetailList[regionIndex].selectedArray[0], selectedRegionDetailList[regionIndex].selectedArray[1]);
         }
         else
         {

@@ -7,7 +7,7 @@ public class GameOverScreenHandler : GUIItemsManager
 	private bool _Ads;
     GameObject _RewardMobBtn;
     public Transform _CareerStatus;
-	private Vector3 StatusTransform;
+	private Vector3 statusScale;
 	public GUITexture _newHighScore;
 
 	public GUITexture _XpGained;
@@ -50,9 +50,9 @@ public class GameOverScreenHandler : GUIItemsManager
         
 		Init();
 		UpdateText();
-        StatusTransform = _CareerStatus.localScale;
-        StatusTransform.x = 1f * GuiEventManager.instance.player.playerCareerStatus.xpPercentage / 100;
-        _CareerStatus.localScale = StatusTransform;
+        statusScale = _CareerStatus.localScale;
+        statusScale.x = 1f * GuiEventManager.instance.player.playerCareerStatus.xpPercentage / 100;
+        _CareerStatus.localScale = statusScale;
 
 
 		ChangeCareerStatus();

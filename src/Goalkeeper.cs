@@ -266,9 +266,9 @@ public class Goalkeeper : MonoBehaviour
 			Vector3 s = (transform.position - EventManager.instance.footBall.transform.position).normalized;
 			Vector3 w = Vector3.Cross(s, EventManager.instance.footBall.transform.GetComponent<Rigidbody>().velocity);
 			print(w.y);
-			float num = Vector3.Angle(s, EventManager.instance.footBall.transform.GetComponent<Rigidbody>().velocity);
-			print(num);
-			if (num < 25f)
+			float angle = Vector3.Angle(s, EventManager.instance.footBall.transform.GetComponent<Rigidbody>().velocity);
+			print(angle);
+			if (angle < 25f)
 			{
 				if (w.y > 1f)
 				{

@@ -34,9 +34,9 @@ public class RegionSelection : MonoBehaviour
 			{
 				// The first character of the child's name must be a digit and indexes
 				// regionStatus, so a child named "3..." reads regionStatus[3].
-				int obj = (int.Parse (childTransform.name.Substring (0, 1)));
+				int regionIndex = int.Parse (childTransform.name.Substring (0, 1));
 				DataHandler.RegionSelection temp = DataHandler.instance.regionSelection;
-				if (temp.regionStatus [obj])
+				if (temp.regionStatus [regionIndex])
 				{
 					childTransform.GetComponent<Renderer>().material.mainTexture = SelectedRegionTexture;
 					childTransform.GetChild(0).GetComponent<Collider>().enabled = true;

@@ -31,11 +31,11 @@ public class TextureScrpt : MonoBehaviour {
 	
 		deltaX= 210*Screen.width/1024f;
 		deltaY= 110*Screen.height/768f;
-		Vector3 position1 = Camera.main.WorldToScreenPoint(EventManager.instance.footBall.transform.position);	
+		Vector3 ballScreenPosition = Camera.main.WorldToScreenPoint(EventManager.instance.footBall.transform.position);	
 		angle = 270;
 		radius1 = 150;
-		center1.x = position1.x;
-		center1.y = Screen.height-position1.y-radius1*Screen.height/768f;
+		center1.x = ballScreenPosition.x;
+		center1.y = Screen.height-ballScreenPosition.y-radius1*Screen.height/768f;
 	}
 	
 	void  Update1 ()

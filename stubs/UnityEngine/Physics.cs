@@ -165,7 +165,7 @@ namespace UnityEngine
 				{
 					if (!rb || rb.destroyed || !mine || !mine.enabled) return;
 					if (!other || !other.enabled || other.gameObject == rb.gameObject || !other.gameObject.activeInHierarchy) continue;
-					if (other.attachedRigidbody && bodiesSeen(other, mine)) continue;
+					if (other.attachedRigidbody && TestedFromOther(other, mine)) continue;
 					if (!Touch(mine, other, out Vector3 point, out Vector3 normal, out float depth)) continue;
 					(Collider, Collider) key = Key(mine, other);
 					bool first = !touching.Contains(key) && !now.Contains(key);
@@ -192,7 +192,7 @@ namespace UnityEngine
 			}
 		}
 		// Two moving bodies are tested once, from the one that comes first.
-		static bool bodiesSeen(Collider other, Collider mine) { return !other.attachedRigidbody.isKinematic && other.GetHashCode() < mine.GetHashCode(); }
+		static bool TestedFromOther(Collider other, Collider mine) { return !other.attachedRigidbody.isKinematic && other.GetHashCode() < mine.GetHashCode(); }
 		static (Collider, Collider) Key(Collider a, Collider b) { return a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a); }
 
 		/// <summary>Whether two colliders overlap; the normal and depth push the first out of the second.</summary>
