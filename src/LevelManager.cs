@@ -34,8 +34,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 		}
 			
 		}
@@ -49,8 +48,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 		}
 			
 		}
@@ -64,8 +62,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -79,8 +76,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -94,8 +90,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -109,8 +104,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -124,8 +118,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -139,8 +132,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -154,8 +146,7 @@ public class LevelManager : MonoBehaviour {
 				cameraScript.transform.position=cameraPos;
 				Distance=Distance+cameraPos.z;
 				currentDistance=(int)cameraPos.z;
-				int tempDis=(int)cameraPos.z;
-				GameManager.instance.saveDistance.Add(tempDis);
+				GameManager.instance.saveDistance.Add((int)cameraPos.z);
 			}
 			
 		}
@@ -177,33 +168,29 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x=Random.Range(-32f+8f*(subregion-1),-32f+8f*subregion);//X
 				cameraPos.z=Random.Range(-31,-36);//Z
 					cameraScript.transform.position=cameraPos;	
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}else if(region==1){
 					cameraPos=cameraScript.transform.position;
 					cameraPos.x=Random.Range(-32f+8f*(subregion-1),-32f+8f*subregion);//X
 				cameraPos.z=Random.Range(-36,-38);//Z
 					cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}else if (region==2){
 					cameraPos=cameraScript.transform.position;
 					cameraPos.x=Random.Range(-32f+8f*(subregion-1),-32f+8f*subregion);//X
 				cameraPos.z=Random.Range(-38,-40);//Z
 					cameraScript.transform.position=cameraPos;		
 					currentDistance=(int)cameraPos.z;
-					int tempDis=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}else if (region==3){
 					cameraPos=cameraScript.transform.position;
 					cameraPos.x=Random.Range(-32f+8f*(subregion-1),-32f+8f*subregion);//X
 				cameraPos.z=Random.Range(-40,-42);//Z
 					cameraScript.transform.position=cameraPos;		
 					currentDistance=(int)cameraPos.z;
-					int tempDis=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				else if (region==4){
 					cameraPos=cameraScript.transform.position;
@@ -211,8 +198,7 @@ public class LevelManager : MonoBehaviour {
 				cameraPos.z=Random.Range(-42,-45);//Z
 					cameraScript.transform.position=cameraPos;		
 					currentDistance=(int)cameraPos.z;
-					int tempDis=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 			}else if(subregion==9){
 
@@ -221,72 +207,64 @@ public class LevelManager : MonoBehaviour {
 				cameraPos.x=Random.Range(-25,-27);//X
 				cameraPos.z=Random.Range(-16,-18);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==2){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(-25,-27);//X
 				cameraPos.z=Random.Range(-18,-21);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==3){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(-27,-30);//X
 				cameraPos.z=Random.Range(-18,-21);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==4){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(-27,-30);//X
 				cameraPos.z=Random.Range(-16,-18);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==5){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(25,27);//X
 				cameraPos.z=Random.Range(-16,-18);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==6){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(25,27);//X
 				cameraPos.z=Random.Range(-18,-21);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==7){
 				cameraPos=cameraScript.transform.position;
 				cameraPos.x=Random.Range(27,30);//X
 				cameraPos.z=Random.Range(-18,-21);//Z
 				cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 					currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 				if(region==8){
 					cameraPos=cameraScript.transform.position;
 					cameraPos.x=Random.Range(27,30);//X
 					cameraPos.z=Random.Range(-16,-18);//Z
 					cameraScript.transform.position=cameraPos;		
-					int tempDis=(int)cameraPos.z;
 						currentDistance=(int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(tempDis);
+					GameManager.instance.saveDistance.Add((int)cameraPos.z);
 				}
 			}
 

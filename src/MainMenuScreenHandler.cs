@@ -79,7 +79,6 @@ public class MainMenuScreenHandler : GUIItemsManager
 
 		ChangeCareerStatus();
 
-		string model = SystemInfo.processorType;
 		
 		/************************************** final sound change section  *********************************************/
 		if (PlayerPrefs.GetInt("Sound") ==0)

@@ -97,8 +97,7 @@ public class OptOutManager : GUIItemsManager {
 	
 	void SetMicButtonStatus()
 	{
-		bool currMicStatus = ExternalInterfaceHandler.Instance.IsMicOn;
-		if (currMicStatus == true) {
+		if (ExternalInterfaceHandler.Instance.IsMicOn == true) {
 			_OptOutoff.gameObject.SetActive (true);
 			_OptOutOn.gameObject.SetActive (false);
 		} else {

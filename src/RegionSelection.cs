@@ -26,17 +26,14 @@ public class RegionSelection : MonoBehaviour
 		}
 		
 		
-		GameObject ParentGameObject = transform.root.gameObject;
-		
-		foreach (Transform childTransform in ParentGameObject.transform)
+		foreach (Transform childTransform in transform.root)
 		{
 			if (childTransform.tag == "Region")
 			{
 				// The first character of the child's name must be a digit and indexes
 				// regionStatus, so a child named "3..." reads regionStatus[3].
 				int regionIndex = int.Parse (childTransform.name.Substring (0, 1));
-				DataHandler.RegionSelection temp = DataHandler.instance.regionSelection;
-				if (temp.regionStatus [regionIndex])
+				if (DataHandler.instance.regionSelection.regionStatus [regionIndex])
 				{
 					childTransform.GetComponent<Renderer>().material.mainTexture = SelectedRegionTexture;
 					childTransform.GetChild(0).GetComponent<Collider>().enabled = true;

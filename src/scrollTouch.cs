@@ -38,8 +38,7 @@ public class scrollTouch : MonoBehaviour {
 			elimentXpos[i] = guiTexture[i].transform.position.x;
 		}
 		
-		float diff = guiTexture[0].transform.position.x - guiTexture[1].transform.position.x;
-		distcoveredInSwipe = Mathf.Abs (diff);
+		distcoveredInSwipe = Mathf.Abs (guiTexture[0].transform.position.x - guiTexture[1].transform.position.x);
 
 		isScale = true;
 

@@ -338,11 +338,6 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Engine.Output("[url] " + url); }
 	}
 
-	public static class SystemInfo
-	{
-		public static string processorType { get { return "stand-in processor"; } }
-	}
-
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Output("[log] " + message); }
