@@ -1,4 +1,4 @@
-// The screens of a match: loading, play, pause, game over, the ball revive popup, the free-kick regions and the popups.
+// The screens of a match: loading, play, pause, game over, the ball revive popup and the free-kick regions.
 using UnityEngine;
 using static Build;
 

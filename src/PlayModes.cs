@@ -1,3 +1,2 @@
-// GameStates.GameMode already lists the play modes, so PlayModes (GamehandlerScript._playModes)
-// is that enum under a second name rather than a copy of it.
+// The play modes of GamehandlerScript._playModes: GameStates.GameMode under a second name.
 global using PlayModes = GameStates.GameMode;

@@ -45,7 +45,7 @@ public class Game
 		return line?.Split(" = ", 2)[1];
 	}
 
-	/// <summary>Waits until the screen shows the text and a new screen has started, or gives up after about five seconds.</summary>
+	/// <summary>Runs five frames or more, until the screen shows the text, or gives up after about five seconds.</summary>
 	public bool WaitFor(string shown)
 	{
 		for (int i = 0; i < 60; i++) { Do("wait 5"); if (Screen.Contains(shown)) return true; }

@@ -345,7 +345,7 @@ namespace UnityEngine
 		public static void LogError(object message) { Engine.Output("[error] " + message); }
 	}
 
-	/// <summary>Values kept in a file between runs, one "key\ttype\tvalue" line each.</summary>
+	/// <summary>Values kept in a file between runs, one "key\tvalue" line each.</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
