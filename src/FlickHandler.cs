@@ -373,7 +373,7 @@ public class FlickHandler : MonoBehaviour
     }
   
 	void Update () {
-	    if (_flickItemGO == null) {
+	    if (_flickItemGO == null || Time.timeScale == 0) {
 	        return;
 	    }
 	 

@@ -79,8 +79,10 @@ public class MatchTests
 		Vector3 ball = GameObject.Find("Football").transform.position;
 		game.Do("swipe 512 78 560 400 8", "wait 30");
 		Assert.Equal(ball, GameObject.Find("Football").transform.position);
-		game.Do("tap 1_ResumeBtn");
+		game.Do("tap 1_ResumeBtn", "wait 60");
 		Assert.Contains("screen MainScreen: GamePlay", game.Screen);
+		Assert.DoesNotContain("GoalMissedPopUpSubScreen", game.Screen);
+		Assert.Equal(ball, GameObject.Find("Football").transform.position);
 		Assert.Equal(1, GUIManager.instance.score);
 		game.Do("key escape");
 		Assert.Contains("screen MainScreen: GamePause", game.Screen);
